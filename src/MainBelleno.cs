@@ -2,7 +2,6 @@ using AppLibs.Devices;
 using AppLibs.Host;
 using CommonDevHostApp.Devices;
 using Spire.Xls;
-using Spire.Xls.Core;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -635,9 +634,8 @@ namespace DallaRia
         public void Start(bool isOrderByChannel, string[] ProductSeries, CommonVisaResource DCPower, RainwormPower rainwormPower, TransmitterSerialPort SerialClient, MatchComPara CfigComParas)
         {
             isStop = false;
-            // These locals hide the fields with the same names, so the public ThridByte,
-            // FourthByte and ControlDelay fields are not changed by a run.
-            byte FourthByte = 0x00;
+            // The ThridByte and ControlDelay locals hide the fields of the same names; FourthByte
+            // is the field, so the models see the current point's byte.
             string COMPort = CfigComParas.GetComPort("1");
             byte ThridByte = Convert.ToByte(CfigComParas.GetThirdByte("1"), 16);
             int BellenoNFreindex = 0;
@@ -669,13 +667,12 @@ namespace DallaRia
                 }
             }
             List<TestNode> _TestNodes = TestNodes.Where(x => x.IsSelected).ToList();
-            if (isOrderByChannel)
             {
                 Stopwatch watch = new Stopwatch();
                 double lastMinute = 0;
                 watch.Restart();
                 int Totalproduct = 1;
-                foreach (var k in _TestNodes.GroupBy(x => x.Channel))
+                foreach (var k in _TestNodes.GroupBy(x => isOrderByChannel ? x.Channel : x.Name))
                 {
                     // With exactly two selected items, the cabling prompt depends on which of the
                     // two channels is under test. The operator must confirm the prompt before the
@@ -818,29 +815,6 @@ namespace DallaRia
                     }
                 }
             }
-            else   //测试状态选中已选勾选的测试指标顺序执行
-            {
-                foreach (var k in _TestNodes.GroupBy(x => x.Name))
-                {
-                    foreach (var node in k.OrderBy(a => a.Order))
-                    {
-                        if (!isStop)
-                        {
-                            ShowMessage(MsgType.Info, string.Format("开始执行测试指标：{0}/{1}", node.Channel, node.Name));
-                            if (node.TestModel != null)
-                            {
-                                currModel = node.TestModel;
-                            }
-                            else
-                            {
-                                ShowMessage(MsgType.Error, string.Format("测试指标：{0}/{1} 没有实例化执行模块", node.Channel, node.Name));
-                            }
-                        }
-                        else
-                            break;
-                    }
-                }
-            }
             // All channel supplies are switched off after the run, including after a stop, whether
             // or not they were enabled.
             for (int i = 0; i < ProductSeries.Length; i++)
@@ -974,6 +948,22 @@ namespace DallaRia
         }
         private void SaveTestTable()
         {
+            if (TestTable == null) return;
+            // The record table goes to the test-data folder that BaseModel uses for the reports.
+            string productname = Product.Contains('-') ? Product.Split('-')[0] : Product;
+            string testdatapath = "./发射机/" + productname + "/测试数据/" + TestProject + "/";
+            Directory.CreateDirectory(testdatapath);
+            using (Workbook workbook = new Workbook())
+            {
+                Worksheet sheet = workbook.Worksheets[0];
+                for (int col = 0; col < TestTable.Columns.Count; col++)
+                {
+                    sheet.Range[1, col + 1].Value2 = TestTable.Columns[col].ColumnName;
+                    for (int row = 0; row < TestTable.Rows.Count; row++)
+                        sheet.Range[row + 2, col + 1].Value2 = TestTable.Rows[row][col].ToString();
+                }
+                workbook.SaveToFile(testdatapath + "自动测试记录表" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".xlsx");
+            }
         }
 
         public bool IsTestItemSelected(string channel, string name)

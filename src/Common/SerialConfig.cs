@@ -3,7 +3,6 @@ using Spire.Xls;
 using System.IO;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using Spire.Xls.Core.Spreadsheet.Shapes;
 
 namespace DallaRia.Common
 {
@@ -16,7 +15,7 @@ namespace DallaRia.Common
         {
             MatchComPara comPara = new MatchComPara();
 
-            string path = Path.Combine(Bundle.bundle.BundleDir, @"config\串口控制.xlsx");
+            string path = Path.Combine(Bundle.bundle.BundleDir, "config", "串口控制.xlsx");
 
             if (!File.Exists(path))
             {

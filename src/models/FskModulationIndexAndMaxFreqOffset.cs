@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using System.Linq;
 using DallaRia.com;
 using System.IO;
-using AppLibs.Utility;
 
 namespace DallaRia.models
 {

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using AppLibs.Devices;
 using DallaRia.com;
 
@@ -10,7 +11,7 @@ namespace DallaRia.models
             TemplateName = "增益测试模板";
         }
 
-        public override bool Run(TestNode parameters)
+        public override bool Run(TestNode parameters, List<TestNode> nodes)
         {
             IVISA sg = belleno.GetDevice("信号源1");
             IVISA sa = belleno.GetDevice("频谱仪");
@@ -32,13 +33,13 @@ namespace DallaRia.models
                 return false;
             }
 
-            belleno.SetTestTableCellValue(0, 4, freq[0]);
+            belleno.SetTestTableCellValue(0, 4, true, freq[0]);
 
-            belleno.SetTestTableCellValue(0, 5, freq[1]);
+            belleno.SetTestTableCellValue(0, 5, true, freq[1]);
 
-            belleno.SetTestTableCellValue(0, 6, freq[2]);
+            belleno.SetTestTableCellValue(0, 6, true, freq[2]);
 
-            belleno.SetManualTableCellValue(0, 2, delay);
+            belleno.SetManualTableCellValue(0, 2, true, delay);
 
             // Checked after the table writes, so a cancelled run still leaves the new values in
             // the tables.

@@ -1,7 +1,5 @@
 using AppLibs.Devices;
 using Spire.Xls;
-using Spire.Xls.Core.Spreadsheet;
-using Spire.Xls.Core.Spreadsheet.PivotTables;
 using System;
 using System.Collections.Generic;
 using System.IO.Ports;
@@ -335,10 +333,10 @@ namespace DallaRia.models
             {
                 WriteExcelData(sheet, parameters.PointIndex, 1, data_ModulationIndex.Test_name, data_ModulationIndex.Lower.ToString(),
                     data_ModulationIndex.Upper.ToString(), data_ModulationIndex.TestVal.ToString(), data_ModulationIndex.Result);
-                WriteExcelData(sheet, parameters.PointIndex, 5, data_leftModulationIndex.Test_name, data_leftModulationIndex.Lower.ToString(),
-                    data_leftModulationIndex.Upper.ToString(), data_leftModulationIndex.TestVal.ToString(), data_leftModulationIndex.Result);
-                WriteExcelData(sheet, parameters.PointIndex, 9, data_rightModulationIndex.Test_name, data_rightModulationIndex.Lower.ToString(),
-                    data_rightModulationIndex.Upper.ToString(), data_rightModulationIndex.TestVal.ToString(), data_rightModulationIndex.Result);
+                WriteExcelData(sheet, parameters.PointIndex, 5, data_leftModulationIndex.Test_name, data_ModulationIndex.Lower.ToString(),
+                    data_ModulationIndex.Upper.ToString(), data_leftModulationIndex.TestVal.ToString(), data_leftModulationIndex.Result);
+                WriteExcelData(sheet, parameters.PointIndex, 9, data_rightModulationIndex.Test_name, data_ModulationIndex.Lower.ToString(),
+                    data_ModulationIndex.Upper.ToString(), data_rightModulationIndex.TestVal.ToString(), data_rightModulationIndex.Result);
                 WriteExcelData(sheet, parameters.PointIndex, 3, data_MaxFreqOffset.Test_name,"/","/",
                     data_MaxFreqOffset.TestVal.ToString(), data_MaxFreqOffset.Result);
                 WriteExcelData(sheet, parameters.PointIndex, 7, data_leftFreqOffset.Test_name,"/","/",
@@ -350,10 +348,10 @@ namespace DallaRia.models
             {
                 WriteExcelData(sheet, parameters.PointIndex, 2, data_ModulationIndex.Test_name, data_ModulationIndex.Lower.ToString(),
                     data_ModulationIndex.Upper.ToString(), data_ModulationIndex.TestVal.ToString(), data_ModulationIndex.Result);
-                WriteExcelData(sheet, parameters.PointIndex, 6, data_leftModulationIndex.Test_name, data_leftModulationIndex.Lower.ToString(),
-                    data_leftModulationIndex.Upper.ToString(), data_leftModulationIndex.TestVal.ToString(), data_leftModulationIndex.Result);
-                WriteExcelData(sheet, parameters.PointIndex, 10, data_rightModulationIndex.Test_name, data_rightModulationIndex.Lower.ToString(),
-                    data_rightModulationIndex.Upper.ToString(), data_rightModulationIndex.TestVal.ToString(), data_rightModulationIndex.Result);
+                WriteExcelData(sheet, parameters.PointIndex, 6, data_leftModulationIndex.Test_name, data_ModulationIndex.Lower.ToString(),
+                    data_ModulationIndex.Upper.ToString(), data_leftModulationIndex.TestVal.ToString(), data_leftModulationIndex.Result);
+                WriteExcelData(sheet, parameters.PointIndex, 10, data_rightModulationIndex.Test_name, data_ModulationIndex.Lower.ToString(),
+                    data_ModulationIndex.Upper.ToString(), data_rightModulationIndex.TestVal.ToString(), data_rightModulationIndex.Result);
                 WriteExcelData(sheet, parameters.PointIndex, 4, data_MaxFreqOffset.Test_name,"/","/",
                     data_MaxFreqOffset.TestVal.ToString(), data_MaxFreqOffset.Result);
                 WriteExcelData(sheet, parameters.PointIndex, 8, data_leftFreqOffset.Test_name, "/", "/",
@@ -416,7 +414,7 @@ namespace DallaRia.models
         public MatchModulaPara LoadModulationWorkBook()
         {
             MatchModulaPara cpower = new MatchModulaPara();
-            string path = System.IO.Path.Combine(Bundle.bundle.BundleDir, $"config\\ModulationMode.xlsx");
+            string path = System.IO.Path.Combine(Bundle.bundle.BundleDir, "config", "ModulationMode.xlsx");
             if (!System.IO.File.Exists(path))
             {
                 ShowMessage(MsgType.Error, "找不到ModulationMode.xlsx");

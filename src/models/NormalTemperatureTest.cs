@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.IO;
 using DallaRia.com;
 using Spire.Xls;
-using Spire.Xls.Core.Spreadsheet;
 
 namespace DallaRia.models
 {
@@ -206,7 +205,7 @@ namespace DallaRia.models
             MatchModulaPara matchPara = new MatchModulaPara();
 
             //加载调制方式对应表
-            string dir = Path.Combine(Bundle.bundle.BundleDir, "config\\ModulationMode.xlsx");
+            string dir = Path.Combine(Bundle.bundle.BundleDir, "config", "ModulationMode.xlsx");
             if (!File.Exists(dir))
             {
                 ShowMessage(MsgType.Error, "找不到ModulationMode.xlsx");

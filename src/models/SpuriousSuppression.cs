@@ -230,7 +230,7 @@ namespace DallaRia.models
             ConfigParameter config = new ConfigParameter();
             config.LeftOffset = parameters.Parameters.GetParameter<double>("主频左侧终止偏移量");
             config.LeftOffsetStart = parameters.Parameters.GetParameter<double>("主频左侧起始偏移量");
-            config.RightOffset = parameters.Parameters.GetParameter<int>("主频右侧起始偏移量");
+            config.RightOffset = parameters.Parameters.GetParameter<double>("主频右侧起始偏移量");
             config.RightOffsetStop = parameters.Parameters.GetParameter<double>("主频右侧终止偏移量");
             config.SpecialFreq = parameters.Parameters.GetParameter<double>("特定频点");
             config.SPAN = parameters.Parameters.GetParameter<string>("扫描带宽（SPAN）");
@@ -243,6 +243,7 @@ namespace DallaRia.models
             config.SmallSignalVBW = parameters.Parameters.GetParameter<string>("小信号视频带宽（VBW）");
             config.ShakeCompensate = parameters.Parameters.GetParameter<double>("抖动补偿");
             config.LimitOffset = parameters.Parameters.GetParameter<double>("临界偏移");
+            config.ControlDelay = parameters.Parameters.GetParameter<int>("控制延时");
             config.SpuriousSuppressionLower = parameters.Parameters.GetParameter<double>("杂波抑制下限");
             config.SpuriousSuppressionUpper = parameters.Parameters.GetParameter<double>("杂波抑制上限");
             config.SpecialFreqSpuriousSuppressionLower = parameters.Parameters.GetParameter<double>("特定频点杂波抑制下限");
