@@ -71,7 +71,9 @@ namespace DevComponents.AdvTree
         /// <summary>Enumerates a copy, so the nodes may be moved elsewhere meanwhile.</summary>
         public IEnumerator GetEnumerator()
         {
-            return nodes.GetEnumerator();
+            Node[] copy = new Node[nodes.Count];
+            nodes.CopyTo(copy, 0);
+            return copy.GetEnumerator();
         }
     }
 
