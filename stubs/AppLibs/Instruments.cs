@@ -170,7 +170,11 @@ namespace AppLibs.Devices
 
         int Index(double f) { return Math.Max(0, Math.Min(points - 1, (int)Math.Round((f - start) / (stop - start) * (points - 1)))); }
 
-        double[] Sweep() { return Enumerable.Range(0, points).Select(i => Level(Freq(i))).ToArray(); }
+        double[] Sweep()
+        {
+            var tones = Tones().ToList();
+            return Enumerable.Range(0, points).Select(i => Level(Freq(i), tones)).ToArray();
+        }
 
         double[] Trace() { return swept ?? Sweep(); }
 
@@ -204,10 +208,10 @@ namespace AppLibs.Devices
         }
 
         /// <summary>Trace level (dBm) at f: the highest response over the point's bin, plus the noise in the RBW.</summary>
-        double Level(double f)
+        double Level(double f, List<KeyValuePair<double, double>> tones)
         {
             double half = (stop - start) / (points - 1) / 2, mw = Noise(f) * rbw;
-            foreach (var t in Tones())
+            foreach (var t in tones)
             {
                 double d = Math.Max(0, Math.Abs(f - t.Key) - half) / rbw;
                 mw += t.Value * Math.Exp(-4 * Math.Log(2) * d * d);
