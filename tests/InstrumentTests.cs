@@ -14,36 +14,10 @@ namespace Tests
     /// <summary>The shipped plan's instruments, reached through MainBelleno and the stand-in device service.</summary>
     public class InstrumentTests
     {
-        static MainBelleno Plan()
-        {
-            Bench.Start();
-            var b = new MainBelleno { Product = "YZH16B", TestProject = "常温", Serial = "INSTR-" + DateTime.Now.Ticks, SystemChofSerial = "1" };
-            Assert.True(b.LoadConfigFile(Path.Combine(Bench.Dir, "config", "测试#常温#YZH16B.xlsx")));
-            return b;
-        }
-
-        /// <summary>Runs the plan's item on 通道1 at the first point, closing any message box; returns its record rows.</summary>
-        static List<string[]> Run(MainBelleno b, string item, out bool ok)
-        {
-            var rows = new List<string[]>();
-            b.AddTestTableCell += (serial, name, ch, lower, upper, val, result) => rows.Add(new[] { name, lower, upper, val, result });
-            TestNode node = b.TestNodes.First(n => n.Name == item && n.Channel == "通道1");
-            node.CenterFreq = 2210;
-            node.PointIndex = 0;
-            node.PointTotal = 3;
-            using (var timer = new Timer { Interval = 100 })
-            {
-                timer.Tick += (s, e) => { foreach (var f in Application.OpenForms.Cast<Form>().ToList()) f.Close(); };
-                timer.Start();
-                ok = node.TestModel.Start(node, new List<TestNode> { node });
-            }
-            return rows;
-        }
-
         [Fact]
         public void PlanDevicesAreOnlineAndReachable()
         {
-            var b = Plan();
+            var b = Bench.Plan();
             Assert.True(b.CheckDevices());
             Assert.All(b.Devices, d => Assert.True(d.State));
             Assert.Contains("N9030", b.GetDevice("频谱仪").Query("IDN"));
@@ -55,9 +29,9 @@ namespace Tests
         [Fact]
         public void HarmonicSuppressionOfTheSimulatedCarrierIsRecorded()
         {
-            var b = Plan();
+            var b = Bench.Plan();
             b.CheckDevices();
-            var rows = Run(b, "谐波抑制", out bool ok);
+            var rows = Bench.RunItem(b, "谐波抑制", out bool ok);
             Assert.True(ok);
             // The carrier's trace peak holds a little sideband power through the 100 kHz RBW, so the
             // 60 dBc harmonics of instruments.txt read 57.91 dB below it.
@@ -74,12 +48,12 @@ namespace Tests
         [Fact]
         public void ItemWhoseInstrumentModelDiffersReportsMissingInstruments()
         {
-            var b = Plan();
+            var b = Bench.Plan();
             b.Devices.First(d => d.DeviceName == "频谱仪").DeviceModel = "N9020A";
             Assert.False(b.CheckDevices());
             var errors = new List<string>();
             b.MessageEvent += (type, msg) => { if (type == MsgType.Error) errors.Add(msg); };
-            Run(b, "谐波抑制", out bool ok);
+            Bench.RunItem(b, "谐波抑制", out bool ok);
             Assert.False(ok);
             Assert.Equal("仪器不齐全，通道1/谐波抑制无法运行", errors.Single());
         }

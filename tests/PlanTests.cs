@@ -14,7 +14,7 @@ namespace Tests
     /// <summary>The shipped workbooks, loaded through the program's own loaders.</summary>
     public class PlanTests
     {
-        static readonly string Plan = Path.Combine(Bench.Dir, "config", "测试#常温#YZH16B.xlsx");
+        static readonly string Plan = Bench.PlanFile;
 
         [Fact]
         public void ShippedPlanLoadsDevicesChannelsTablesAndSettings()
@@ -43,7 +43,7 @@ namespace Tests
 
             Assert.Equal(new[] { "产品编号", "测试项", "系统通道", "下限", "上限", "测试值", "结论" },
                 b.TestTable.Columns.Cast<System.Data.DataColumn>().Select(c => c.ColumnName));
-            Assert.Equal(0, b.TestTable.Rows.Count);
+            Assert.Equal("增益测试", b.TestTable.Rows.Cast<System.Data.DataRow>().Single()[0]);
             Assert.Equal("通道延迟(ms)", b.ManualTable.Rows[0][1]);
             Assert.Equal("1", b.ManualTable.Rows[0][0]);
 
@@ -150,12 +150,7 @@ namespace Tests
         {
             var errors = new List<string>();
             b.MessageEvent += (type, msg) => { if (type == MsgType.Error) errors.Add(msg); };
-            using (var timer = new Timer { Interval = 100 })
-            {
-                timer.Tick += (s, e) => { foreach (var f in Application.OpenForms.Cast<Form>().ToList()) f.Close(); };
-                timer.Start();
-                Assert.Equal(expected, b.LoadConfigFile(path));
-            }
+            Bench.ClosingDialogs(() => Assert.Equal(expected, b.LoadConfigFile(path)));
             return errors;
         }
     }

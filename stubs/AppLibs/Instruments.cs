@@ -71,6 +71,16 @@ namespace AppLibs.Devices
 
         public static double Get(string name) { return s[name]; }
 
+        /// <summary>
+        /// The carrier's shift in Hz: fsk_kHz while the unit's last control frame (unit.txt, written by
+        /// the bench devices in the working directory) is a 5-byte frame with FSK code point 00, else 0.
+        /// </summary>
+        public static double FskShift()
+        {
+            string[] frame = File.Exists("unit.txt") ? File.ReadAllText("unit.txt").Split(new[] { ' ', '\n' }, StringSplitOptions.RemoveEmptyEntries) : new string[0];
+            return frame.Length == 5 && frame[4] == "00" ? Get("fsk_kHz") * 1e3 : 0;
+        }
+
         /// <summary>Carrier power in mW.</summary>
         public static double Power { get { return Math.Pow(10, Get("carrier_dBm") / 10); } }
     }
@@ -190,14 +200,14 @@ namespace AppLibs.Devices
             return i;
         }
 
-        /// <summary>Tones (Hz, mW): the carrier with its FM sidebands, and harmonics 2..5.</summary>
+        /// <summary>Tones (Hz, mW): the carrier, moved by the unit's FSK code point, with its FM sidebands, and harmonics 2..5.</summary>
         IEnumerable<KeyValuePair<double, double>> Tones()
         {
-            double fm = Transmitter.Get("fm_kHz") * 1e3, beta = Transmitter.Get("fm_index");
+            double fm = Transmitter.Get("fm_kHz") * 1e3, beta = Transmitter.Get("fm_index"), f0 = carrier + Transmitter.FskShift();
             for (int k = -10; k <= 10; k++)
-                yield return new KeyValuePair<double, double>(carrier + k * fm, Transmitter.Power * Math.Pow(Bessel(Math.Abs(k), beta), 2));
+                yield return new KeyValuePair<double, double>(f0 + k * fm, Transmitter.Power * Math.Pow(Bessel(Math.Abs(k), beta), 2));
             for (int n = 2; n <= 5; n++)
-                yield return new KeyValuePair<double, double>(n * carrier, Transmitter.Power * Math.Pow(10, -Transmitter.Get("harmonic_dBc") / 10));
+                yield return new KeyValuePair<double, double>(n * f0, Transmitter.Power * Math.Pow(10, -Transmitter.Get("harmonic_dBc") / 10));
         }
 
         /// <summary>Noise density (mW/Hz) at f: the floor plus the carrier's phase noise, falling 20 dB/decade beyond 1 kHz.</summary>

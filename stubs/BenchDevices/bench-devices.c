@@ -1,7 +1,11 @@
 /* Stands in for the bench's serial devices: makes ptys COM3 (unit control port), COM4 (internal
    supply), COM5 (PCM board) and COM6 (DIO base) in the working directory and answers as those
-   devices do. Every frame received is logged to bench-devices.log. Runs until SIGTERM/SIGINT,
-   or until its stdin closes when stdin is a pipe. */
+   devices do. DIO base: keeps its outputs; a channel whose supply switch (output 0-7) is on reads
+   the internal supply's set voltage (28.00 V until set), 1.5 A and their product in W, an off
+   channel reads 0 (Modbus reads, CRC-16). Internal supply: keeps its registers and answers each
+   write with the standard write response. PCM board: returns each frame it is given. Unit port:
+   no reply; its last frame is kept in unit.txt. Every frame received is logged to
+   bench-devices.log. Runs until SIGTERM/SIGINT, or until its stdin closes when stdin is a pipe. */
 #define _XOPEN_SOURCE 600
 #define _DEFAULT_SOURCE
 #include <fcntl.h>
@@ -21,7 +25,7 @@ static int fds[NDEV], lens[NDEV];
 static unsigned char bufs[NDEV][1024];
 static unsigned short supplyRegs[0x10000];   /* internal supply registers */
 static unsigned char dioOut[0x20];           /* DIO output states */
-static FILE *logf;
+static FILE *logFile;
 static volatile sig_atomic_t stop;
 
 static unsigned short crc16(const unsigned char *d, int n)  /* CRC-16/Modbus */
@@ -47,10 +51,10 @@ static void logFrame(int dev, const unsigned char *d, int n, const char *what)
     clock_gettime(CLOCK_REALTIME, &ts);
     char t[16];
     strftime(t, sizeof t, "%H:%M:%S", localtime(&ts.tv_sec));
-    fprintf(logf, "%s.%03ld %s", t, ts.tv_nsec / 1000000, names[dev]);
+    fprintf(logFile, "%s.%03ld %s", t, ts.tv_nsec / 1000000, names[dev]);
     for (int i = 0; i < n; i++)
-        fprintf(logf, " %02X", d[i]);
-    fprintf(logf, "  %s\n", what);
+        fprintf(logFile, " %02X", d[i]);
+    fprintf(logFile, "  %s\n", what);
 }
 
 static void reply(int dev, unsigned char *d, int n, int withCrc)
@@ -80,9 +84,16 @@ static int handle(int dev, unsigned char *b, int n)
 {
     unsigned char r[300];
     char what[80];
-    if (dev == UNIT) {
-        logFrame(dev, b, n, b[0] == 0xEB && n > 1 && b[1] == 0x90 ? "unit control" : "?");
-        return n;
+    if (dev == UNIT) {           /* EB 90 frames, no reply; a frame ends where the next begins */
+        int len = 2;
+        while (len < n - 1 && !(b[len] == 0xEB && b[len + 1] == 0x90)) len++;
+        if (len >= n - 1) len = n;
+        logFrame(dev, b, len, b[0] == 0xEB && n > 1 && b[1] == 0x90 ? "unit control" : "?");
+        FILE *state = fopen("unit.txt", "w");   /* the unit's last frame, read by the analyser stand-in */
+        for (int i = 0; state && i < len; i++)
+            fprintf(state, "%02X ", b[i]);
+        if (state) fclose(state);
+        return len;
     }
     if (dev == DIO && b[0] == 0x7E) {
         if (n < 8) return 0;
@@ -140,9 +151,9 @@ int main(void)
     int pipeIn;
     struct stat st;
     struct pollfd p[NDEV + 1];
-    logf = fopen("bench-devices.log", "a");
-    if (!logf) { perror("bench-devices.log"); return 1; }
-    setvbuf(logf, NULL, _IOLBF, 0);
+    logFile = fopen("bench-devices.log", "a");
+    if (!logFile) { perror("bench-devices.log"); return 1; }
+    setvbuf(logFile, NULL, _IOLBF, 0);
     supplyRegs[0] = 2800;   /* 28.00 V until set */
     signal(SIGTERM, onSignal);
     signal(SIGINT, onSignal);
@@ -164,7 +175,7 @@ int main(void)
     pipeIn = fstat(0, &st) == 0 && S_ISFIFO(st.st_mode);
     p[NDEV].fd = pipeIn ? 0 : -1;
     p[NDEV].events = POLLIN;
-    fprintf(logf, "bench devices ready (pid %d)\n", (int)getpid());
+    fprintf(logFile, "bench devices ready (pid %d)\n", (int)getpid());
     while (!stop) {
         if (poll(p, NDEV + 1, -1) < 0) continue;
         if (p[NDEV].revents) {
@@ -185,6 +196,6 @@ int main(void)
     }
     for (int i = 0; i < NDEV; i++)
         unlink(names[i]);
-    fprintf(logf, "bench devices stopped\n");
+    fprintf(logFile, "bench devices stopped\n");
     return 0;
 }
