@@ -15,7 +15,7 @@ namespace DallaRia.Common
         {
             MatchComPara comPara = new MatchComPara();
 
-            string path = Path.Combine(Bundle.bundle.BundleDir, "config", "串口控制.xlsx");
+            string path = Path.Combine(Bundle.bundle.BundleDir, @"config\串口控制.xlsx");
 
             if (!File.Exists(path))
             {

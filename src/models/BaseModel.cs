@@ -191,7 +191,7 @@ namespace DallaRia.models
         public MatchComPara LoadComWorkBook()
         {
             MatchComPara para = new MatchComPara();
-            string excelpath = System.IO.Path.Combine(Bundle.bundle.BundleDir, "config", "串口控制.xlsx");
+            string excelpath = System.IO.Path.Combine(Bundle.bundle.BundleDir, "config\\串口控制.xlsx");
             if (!File.Exists(excelpath))
             {
                 ShowMessage(MsgType.Error, "找不到串口控制.xlsx");

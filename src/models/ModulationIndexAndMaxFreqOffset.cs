@@ -414,7 +414,7 @@ namespace DallaRia.models
         public MatchModulaPara LoadModulationWorkBook()
         {
             MatchModulaPara cpower = new MatchModulaPara();
-            string path = System.IO.Path.Combine(Bundle.bundle.BundleDir, "config", "ModulationMode.xlsx");
+            string path = System.IO.Path.Combine(Bundle.bundle.BundleDir, $"config\\ModulationMode.xlsx");
             if (!System.IO.File.Exists(path))
             {
                 ShowMessage(MsgType.Error, "找不到ModulationMode.xlsx");

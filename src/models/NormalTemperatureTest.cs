@@ -205,7 +205,7 @@ namespace DallaRia.models
             MatchModulaPara matchPara = new MatchModulaPara();
 
             //加载调制方式对应表
-            string dir = Path.Combine(Bundle.bundle.BundleDir, "config", "ModulationMode.xlsx");
+            string dir = Path.Combine(Bundle.bundle.BundleDir, "config\\ModulationMode.xlsx");
             if (!File.Exists(dir))
             {
                 ShowMessage(MsgType.Error, "找不到ModulationMode.xlsx");

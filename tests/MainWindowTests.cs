@@ -1,0 +1,114 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using CommonDevHostApp.Devices;
+using DallaRia;
+using DallaRia.com;
+using DevComponents.DotNetBar.Controls;
+using Spire.Xls;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>The automatic run as the main window starts it (its handlers are private).</summary>
+    public class MainWindowTests
+    {
+        const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+
+        static T Field<T>(FrmMain form, string name)
+        {
+            return (T)typeof(FrmMain).GetField(name, Private).GetValue(form);
+        }
+
+        static void Handle(FrmMain form, string handler, EventArgs e)
+        {
+            typeof(FrmMain).GetMethod(handler, Private).Invoke(form, new object[] { null, e });
+        }
+
+        static void EnterSerials(FrmMain form, params string[] serials)
+        {
+            Bench.ClosingDialogs(() =>
+            {
+                foreach (string serial in serials)
+                {
+                    form.tbSerials.Text = serial;
+                    Handle(form, "tbSerials_KeyDown", new KeyEventArgs(Keys.Enter));
+                }
+            });
+        }
+
+        [Fact]
+        public void SerialListEnablesChannelsInOrderAndRefusesEmptyDuplicateAndNinthEntries()
+        {
+            using (var form = new FrmMain())
+            {
+                EnterSerials(form, "S1", "S2", "", "S1");
+                Assert.Equal(new[] { "S1", "S2" }, FrmMain.ProductSeries);
+                Assert.Equal(new[] { true, true, false, false, false, false, false, false }, FrmMain.ProdEnabCh);
+                EnterSerials(form, "S3", "S4", "S5", "S6", "S7", "S8", "S9");
+                Assert.Equal(8, FrmMain.ProductSeries.Length);
+                Assert.DoesNotContain("S9", FrmMain.ProductSeries);
+                Assert.All(FrmMain.ProdEnabCh, Assert.True);
+            }
+        }
+
+        [Fact]
+        public void StartRunsTheSelectedItemsForEachSerialOnTheExternalSupplyAndSavesTheRecord()
+        {
+            Bench.Start();
+            BenchDevices.Start();
+            using (var form = new FrmMain())
+            {
+                try
+                {
+                    form.Show();                                          // Load lists the plans
+                    var plans = Field<ComboBoxEx>(form, "cbbProduct");
+                    plans.SelectedIndex = 0;
+                    Handle(form, "BtnLoadBellenoConfig_Click", EventArgs.Empty);
+                    MainBelleno b = ((FileNode)plans.SelectedItem).Belleno;
+                    foreach (TestNode n in b.TestNodes)
+                        n.IsSelected = n.Name == "电压及电流" || n.Name == "常温检查" && n.Channel == "通道1";
+                    string run = DateTime.Now.Ticks.ToString();
+                    EnterSerials(form, "E1-" + run, "E2-" + run);
+                    Handle(form, "BtnStart_Click", EventArgs.Empty);
+                    Task task = Field<Task>(form, "task");
+                    for (int i = 0; i < 1200 && !task.IsCompleted; i++)
+                    {
+                        Application.DoEvents();
+                        System.Threading.Thread.Sleep(50);
+                    }
+                    Application.DoEvents();
+                    Assert.True(task.IsCompleted);
+
+                    // 2 serials x 2 channels x 3 points x (voltage, current), after the plan's own row
+                    var rows = b.TestTable.Rows.Cast<DataRow>().Skip(1).ToList();
+                    Assert.Equal(24, rows.Count);
+                    Assert.All(rows, r => Assert.Equal("是", r[6]));
+                    string data = "./发射机/YZH16B/测试数据/常温/";
+                    Assert.True(File.Exists(data + "E1-" + run + ".xlsx") && File.Exists(data + "E2-" + run + ".xlsx"));
+                    string record = Directory.GetFiles(data, "自动测试记录表*.xlsx").OrderBy(File.GetLastWriteTime).Last();
+                    using (var saved = new Workbook())
+                    {
+                        saved.LoadFromFile(record);
+                        Assert.Equal("E2-" + run, saved.Worksheets[0].Range[26, 1].Value2.ToString());
+                    }
+                    var supply = new CommonVisaResource();
+                    supply.Open(b.DCPowerAddress);
+                    Assert.Equal("28 V\n", supply.Query("VOLT?\n"));
+                    Assert.Equal("0\n", supply.Query("GLOBal:OUTPut:STATe?\n"));
+                    Assert.StartsWith("测试结束", Field<DevComponents.DotNetBar.Layout.LayoutControlItem>(form, "labRemainTime").Text);
+                }
+                finally
+                {
+                    FrmMain.dio.portClose();
+                    FrmMain.rainwormPower.portClose();
+                    FrmMain.pcm.portClose();
+                }
+            }
+        }
+    }
+}
