@@ -16,7 +16,8 @@ static class Program
         string dir = AppDomain.CurrentDomain.BaseDirectory;
         var log = new FileLog(Path.Combine(dir, "bundle.log"));
         var host = new StandInHost().Add(log).Add(new StandInDeviceHost(Path.Combine(dir, "devices.txt"), log));
-        new Bundle().Start(host, new StandInBundle(dir));
+        bool started = new Bundle().Start(host, new StandInBundle(dir));
+        log.WriteLog(LogLevel.Info, "Host", "Bundle.Start: " + started);
         Application.EnableVisualStyles();
         Application.Run(new FrmMain());
     }
