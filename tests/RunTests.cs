@@ -81,6 +81,24 @@ namespace Tests
         }
 
         [Fact]
+        public void ModulationIndexReportGivesTheSideIndexesTheLimitsTheyAreJudgedBy()
+        {
+            MainBelleno b = Bench.Plan();
+            Assert.True(b.CheckDevices());
+            Bench.RunItem(b, "调制指数及最大频偏", out bool ok);
+            Assert.True(ok);
+            using (var report = new Workbook())
+            {
+                report.LoadFromFile("./发射机/YZH16B/测试数据/常温/" + b.Serial + ".xlsx");
+                foreach (int block in new[] { 5, 9 })                  // 通道1's fL and fH index blocks
+                {
+                    Assert.Equal("0.8", report.Worksheets["调制系数"].Range[2, (block - 1) * 6 + 2].Value2.ToString());
+                    Assert.Equal("1.2", report.Worksheets["调制系数"].Range[2, (block - 1) * 6 + 3].Value2.ToString());
+                }
+            }
+        }
+
+        [Fact]
         public void GainTemplateWritesItsCellsAndRoomTemperatureCheckReturnsAtOnce()
         {
             MainBelleno b = Plan(new[] { "增益测试", "常温检查" }, "通道1");
