@@ -86,7 +86,7 @@ namespace Tests
             try
             {
                 Assert.True(pcm.Setting("UART", "ODD", 115200));
-                Assert.True(pcm.DataSend(new byte[] { 0x55, 0xAA }, 0));
+                Assert.False(pcm.DataSend(new byte[] { 0x55, 0xAA }, 0));    // no reply within no delay
                 Thread.Sleep(100);
                 Assert.Equal(new byte[] { 0xF0, 0x0F, 0x03, 0x00, 0x00, 0x02, 0x55, 0xAA }, pcm.OnlyRead());
                 Assert.Null(pcm.OnlyRead());
@@ -94,6 +94,24 @@ namespace Tests
             finally
             {
                 pcm.portClose();
+            }
+        }
+
+        [Fact]
+        public void UnitPortOpenedTwiceSendsTheControlFrame()
+        {
+            var port = new TransmitterSerialPort();
+            try
+            {
+                port.SerialOpen("COM3");
+                port.SerialOpen("COM3");
+                port.DUT_Transmitter_Ctrol1(0x01, 0x12);
+                Thread.Sleep(200);
+                Assert.Equal("EB 90 01 12", File.ReadAllText(Path.Combine(Bench.Dir, "unit.txt")).Trim());
+            }
+            finally
+            {
+                port.SerialClose();
             }
         }
 

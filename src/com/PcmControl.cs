@@ -52,8 +52,8 @@ namespace DallaRia.com
             serial.Write(data, 0, data.Length);
             Thread.Sleep(delay);
 
-            // Returns whatever arrived within the delay; any bytes that come later stay in the
-            // buffer until the next call discards them.
+            // Returns whatever arrived within the delay, or nothing; any bytes that come later stay
+            // in the buffer until the next call discards them.
             if (serial.BytesToRead > 0)
             {
                 byte[] r = new byte[serial.BytesToRead];
@@ -64,7 +64,7 @@ namespace DallaRia.com
             }
             else
             {
-                return data;
+                return new byte[0];
             }
         }
 

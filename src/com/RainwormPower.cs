@@ -127,15 +127,15 @@ namespace DallaRia.com
             byte[] cmdLock = { 0x00, 0x10, 0x00, 0x06, 0x00, 0x01, 0x02, 0x00, 0x01 };
             byte[] excmdLock = { 0x00, 0x10, 0x00, 0x06, 0x00, 0x01, 0xe0, 0x19 };
             
-            // Returns true only when a reply of at least 5 bytes matches the expected echo byte
-            // for byte; no reply gives false.
+            // Returns true only when the reply starts with the whole expected echo, byte for byte;
+            // no reply gives false.
             byte[] receiveData = powerWriteRead(cmdLock);
             if (receiveData != null)
             {
-                if (receiveData.Length >= 5)
+                if (receiveData.Length >= excmdLock.Length)
                 {
                     receiveLock = true;
-                    for (int i = 0; i < receiveData.Length; i++)
+                    for (int i = 0; i < excmdLock.Length; i++)
                     {
                         if (excmdLock[i] != receiveData[i])
                             receiveLock = false;
@@ -164,10 +164,10 @@ namespace DallaRia.com
             byte[] receiveData = powerWriteRead(cmdLock);
             if (receiveData != null)
             {
-                if (receiveData.Length >= 5)
+                if (receiveData.Length >= excmdLock.Length)
                 {
                     receiveLock = true;
-                    for (int i = 0; i < receiveData.Length; i++)
+                    for (int i = 0; i < excmdLock.Length; i++)
                     {
                         if (excmdLock[i] != receiveData[i])
                             receiveLock = false;

@@ -8,12 +8,13 @@ namespace DallaRia.com
     {
         /// <summary>
         /// One port instance is reused by every call, so SerialOpen can change its settings only
-        /// while it is closed.
+        /// while it is closed; a call while it is open leaves it as it is.
         /// </summary>
         SerialPort sp = new SerialPort();
 
         public void SerialOpen(String PORT)
         {
+            if (sp.IsOpen) return;
             sp.PortName = PORT;
             sp.BaudRate = 115200;
             sp.DataBits = 8;

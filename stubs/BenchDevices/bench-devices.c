@@ -136,7 +136,7 @@ static int handle(int dev, unsigned char *b, int n)
         if (n < len) return 0;
         logFrame(dev, b, len, b[2] == 0x02 ? "setting" : b[2] == 0x03 ? "send" : "?");
         memcpy(r, b, len);
-        usleep(2000);            /* the frames' time on the line */
+        usleep(10000);           /* the frames' time on the line and the board's answer */
         reply(dev, r, len, 0);   /* loop-back: the board returns each frame it is given */
         return len;
     }
