@@ -58,7 +58,7 @@ namespace Tests
         [Theory]
         [InlineData("电压及电流", "电压及电流", 2)]
         [InlineData("功率(功率计)", "功率(功率计)", 1)]
-        [InlineData("功率及频率稳定度", "功率及频率稳定度", 2)]
+        [InlineData("功率及频率稳定度", "功率及频率稳定度", 3)]
         [InlineData("杂波抑制", "杂波抑制", 1)]
         [InlineData("噪声功率谱密度", "噪声功率谱密度", 1)]
         [InlineData("相位噪声", "相位噪声", 4)]
@@ -110,6 +110,16 @@ namespace Tests
             Assert.Equal(new[] { "T04=2210", "T05=2250", "T06=2290", "M02=100" }, cells);
             Assert.Empty(rows);
             Assert.Empty(errors);
+        }
+
+        [Fact]
+        public void GainTemplateWithFewerThanThreeFrequenciesIsRefused()
+        {
+            MainBelleno b = Bench.Plan();
+            Assert.True(b.CheckDevices());
+            b.TestNodes.First(n => n.Name == "增益测试" && n.Channel == "通道1").Parameters.GetParameter("频率").StrValue = "2210,2250";
+            Bench.RunItem(b, "增益测试", out bool ok);
+            Assert.False(ok);
         }
 
         [Fact]

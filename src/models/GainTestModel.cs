@@ -25,9 +25,8 @@ namespace DallaRia.models
 
             int[] freq = parameters.Parameters.GetParameterToArray<int>("频率");
             int delay = parameters.Parameters.GetParameter<int>("通道延迟");
-            // Only a missing frequency array is rejected; the table writes below need at least
-            // three entries.
-            if (freq == null)
+            // The table writes below need at least three entries.
+            if (freq == null || freq.Length < 3)
             {
                 ShowMessage(MsgType.Error, $"配置文件中频率参数为空，{parameters.Channel}/{parameters.Name}无法运行");
                 return false;

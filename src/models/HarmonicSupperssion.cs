@@ -186,14 +186,13 @@ namespace DallaRia.models
             config.HarmonicSuppressionLower = parameters.Parameters.GetParameter<double>("谐波抑制下限");
             config.HarmonicSuppressionUpper = parameters.Parameters.GetParameter<double>("谐波抑制上限");
 
-            // A limit of exactly 0 counts as missing. An empty but non-null HarmonicTime passes
-            // this check; then recoder1[0] below throws.
+            // A limit of exactly 0 counts as missing, and so does an empty HarmonicTime.
             if (config.SPAN == null ||
              config.REF == null ||
             config.SmallSignalREF == null ||
             config.RBW == null ||
             config.VBW == null ||
-            config.HarmonicTime == null ||
+            config.HarmonicTime == null || config.HarmonicTime.Length == 0 ||
             config.HarmonicSuppressionLower == 0 ||
             config.HarmonicSuppressionUpper == 0)
             {
@@ -349,7 +348,7 @@ namespace DallaRia.models
                 double startfre = double.Parse(psa.Query("读起始频率"));
                 double stopfre = double.Parse(psa.Query("读截止频率"));
                 double poitsnum = double.Parse(psa.Query("测试点数读取"));
-                X_Maxvalue = startfre + (stopfre - startfre) * maxnum / (poitsnum - 2);
+                X_Maxvalue = startfre + (stopfre - startfre) * maxnum / (poitsnum - 1);
 
             }
             Y_Maxvalue = Math.Round(Y_Maxvalue, 3);

@@ -244,6 +244,11 @@ namespace DallaRia.models
             }
             //右调制指数
             outData.rightModulationIndex[parameters.PointIndex] = modulaPara.GetModulaParameter(TmpName);
+            if (outData.rightModulationIndex[parameters.PointIndex] == null)
+            {
+                ShowMessage(MsgType.Error, "未加调制信号或频偏dB值在ModulationMode.xlsx中查询不到，请在ModulationMode.xlsx增加对应的dB值。调制系数测试失败");
+                return false;
+            }
             //补偿数据抖动造成的读取误差
             if (data_ModulationIndex.Lower - config.LimitOffset <= double.Parse(outData.rightModulationIndex[parameters.PointIndex])
                         && double.Parse(outData.rightModulationIndex[parameters.PointIndex]) < data_ModulationIndex.Lower)
@@ -463,6 +468,7 @@ namespace DallaRia.models
                     }
                 }
             }
+            workbook.Dispose();
             // An empty table is still returned as a non-null object; Run only rejects null, which
             // means the file was not found.
             return cpower;

@@ -256,6 +256,7 @@ namespace DallaRia.models
                     }
                 }
             }
+            book.Dispose();
 
             return matchPara;
         }

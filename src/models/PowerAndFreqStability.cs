@@ -300,20 +300,23 @@ namespace DallaRia.models
             }
             belleno.TestTableAddCell(belleno.Serial, dataType_power.Test_name, belleno.SystemChofSerial, dataType_power.Lower.ToString(), dataType_power.Upper.ToString(), dataType_power.TestVal.ToString(), dataType_power.Result);
             belleno.TestTableAddCell(belleno.Serial, dataType_Freq.Test_name, belleno.SystemChofSerial, dataType_Freq.Lower.ToString(), dataType_Freq.Upper.ToString(), dataType_Freq.TestVal.ToString(), dataType_Freq.Result);
+            belleno.TestTableAddCell(belleno.Serial, dataType_FreqAccuracy.Test_name, belleno.SystemChofSerial, dataType_FreqAccuracy.Lower.ToString(), dataType_FreqAccuracy.Upper.ToString(), dataType_FreqAccuracy.TestVal.ToString(), dataType_FreqAccuracy.Result);
             
-            // The worksheet column depends on the channel. Channel 1 uses columns 1 and 3 and
-            // channel 2 uses columns 2 and 4. Any other channel name is written only to the
+            // The worksheet column depends on the channel. Channel 1 uses columns 1, 3 and 5 and
+            // channel 2 uses columns 2, 4 and 6. Any other channel name is written only to the
             // results table.
             if (parameters.Channel == "通道1")
             {
                 WriteExcelData(worksheet, parameters.PointIndex, 1, dataType_power.Test_name, dataType_power.Lower.ToString(), dataType_power.Upper.ToString(), dataType_power.TestVal.ToString(), dataType_power.Result);
                 WriteExcelData(worksheet, parameters.PointIndex, 3, dataType_Freq.Test_name, dataType_Freq.Lower.ToString(), dataType_Freq.Upper.ToString(), dataType_Freq.TestVal.ToString(), dataType_Freq.Result);
+                WriteExcelData(worksheet, parameters.PointIndex, 5, dataType_FreqAccuracy.Test_name, dataType_FreqAccuracy.Lower.ToString(), dataType_FreqAccuracy.Upper.ToString(), dataType_FreqAccuracy.TestVal.ToString(), dataType_FreqAccuracy.Result);
             }
 
             else if (parameters.Channel == "通道2")
             {
                 WriteExcelData(worksheet, parameters.PointIndex, 2, dataType_power.Test_name, dataType_power.Lower.ToString(), dataType_power.Upper.ToString(), dataType_power.TestVal.ToString(), dataType_power.Result);
                 WriteExcelData(worksheet, parameters.PointIndex, 4, dataType_Freq.Test_name, dataType_Freq.Lower.ToString(), dataType_Freq.Upper.ToString(), dataType_Freq.TestVal.ToString(), dataType_Freq.Result);
+                WriteExcelData(worksheet, parameters.PointIndex, 6, dataType_FreqAccuracy.Test_name, dataType_FreqAccuracy.Lower.ToString(), dataType_FreqAccuracy.Upper.ToString(), dataType_FreqAccuracy.TestVal.ToString(), dataType_FreqAccuracy.Result);
             }
             // Every channel other than "通道1" fills row 1 of the buffers.
             if (parameters.Channel == "通道1")

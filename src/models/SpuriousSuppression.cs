@@ -464,10 +464,10 @@ namespace DallaRia.models
                 double startfre = double.Parse(psa.Query("读起始频率"));
                 double stopfre = double.Parse(psa.Query("读截止频率"));
                 double poitsnum = double.Parse(psa.Query("测试点数读取"));
-                // The index is mapped linearly across start to stop with poitsnum - 2 as the
+                // The index is mapped linearly across start to stop with poitsnum - 1 as the
                 // divisor. For example, start 100e6, stop 110e6, 1001 points and index 500 give
-                // 100e6 + 10e6 * 500 / 999 ≈ 105.005e6.
-                X_Maxvalue = startfre + (stopfre - startfre) * maxnum / (poitsnum - 2);
+                // 100e6 + 10e6 * 500 / 1000 = 105e6.
+                X_Maxvalue = startfre + (stopfre - startfre) * maxnum / (poitsnum - 1);
 
             }
             // Rounding is applied after the index lookup, so the lookup still compares against the
