@@ -42,6 +42,7 @@ namespace Tests
             var port = new TransmitterSerialPort();
             port.SerialOpen(com.GetComPort("1"));
             b.ThridByte = Convert.ToByte(com.GetThirdByte("1"), 16);
+            b.ControlDelay = b.TestNodes[0].Parameters.GetParameter<int>("控制延时");
             b.SerialClient = port;
             try
             {
