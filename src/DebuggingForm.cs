@@ -810,7 +810,11 @@ namespace DallaRia
         /// <param name="e"></param>
         private void btnPowerSetting_Click(object sender, EventArgs e)
         {
-            FrmMain.rainwormPower.powerSetting(Convert.ToDouble(txtbVoltSetValue.Text), Convert.ToDouble(txtbCurrSetValue.Text));
+            double volt, curr;
+            if (double.TryParse(txtbVoltSetValue.Text, out volt) && double.TryParse(txtbCurrSetValue.Text, out curr))
+                FrmMain.rainwormPower.powerSetting(volt, curr);
+            else
+                txtbMsg.Text = "电压或电流设置值不是数字！";
         }
 
         /// <summary>
@@ -864,19 +868,26 @@ namespace DallaRia
             //按下按键后触发。
             //获取PCM发送数据的值
             string Setvalue = txtbPcmSend.Text;
-            // Input is hex bytes separated by single spaces, for example "55 AA" becomes {0x55,
-            // 0xAA}. A double or trailing space yields an empty token, and a value above FF or a
-            // non-hex token makes Convert.ToByte throw. In those cases nothing is sent. The output
-            // of BytesToHexString ends with a space, so pasting it back in unchanged fails the
-            // same way.
+            // Input is hex bytes separated by spaces, for example "55 AA" becomes {0x55, 0xAA}.
+            // Empty tokens from a double or trailing space are skipped, so the output of
+            // BytesToHexString can be pasted back in. A value above FF or a non-hex token sends
+            // nothing and is reported in txtbMsg.
             if (Setvalue != "" && Setvalue != null)
             {
                 //获取数据值后，发送时，将数据空格删除
-                string[] Stringvalue = System.Text.RegularExpressions.Regex.Split(Setvalue, " ", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+                string[] Stringvalue = System.Text.RegularExpressions.Regex.Split(Setvalue, " ", System.Text.RegularExpressions.RegexOptions.IgnoreCase).Where(x => x != "").ToArray();
                 byte[] SendBytevalue = new byte[Stringvalue.Length];
-                for (int i = 0; i < Stringvalue.Length; i++)
+                try
                 {
-                    SendBytevalue[i] = Convert.ToByte(Stringvalue[i], 16);
+                    for (int i = 0; i < Stringvalue.Length; i++)
+                    {
+                        SendBytevalue[i] = Convert.ToByte(Stringvalue[i], 16);
+                    }
+                }
+                catch (Exception ex)
+                {
+                    txtbMsg.Text = "发送数据格式错误：" + ex.Message;
+                    return;
                 }
                 // txtbMsg shows the value DataSend returns for each send.
                 txtbMsg.Text = FrmMain.pcm.DataSend(SendBytevalue, 0).ToString();
@@ -999,9 +1010,11 @@ namespace DallaRia
         /// <param name="e"></param>
         private void chkTimerEn_CheckedChanged(object sender, EventArgs e)
         {
-            // int.Parse throws on non-numeric text. A value of 0 or less is rejected by
-            // Timer.Interval, which throws before the timer is enabled or disabled.
-            timer2.Interval = int.Parse(txtbTimer2Num.Text);
+            // As while typing, only a positive integer is applied; any other text keeps the
+            // previous interval, so the box always switches the timer on or off.
+            int interval;
+            if (int.TryParse(txtbTimer2Num.Text, out interval) && interval > 0)
+                timer2.Interval = interval;
             timer2.Enabled = chkTimerEn.Checked;
         }
         /// <summary>
@@ -1024,16 +1037,24 @@ namespace DallaRia
         {
             //获取PCM发送数据的值
             string Setvalue = txtbPcmSend.Text;
-            // This uses the same parsing rules as btnPcmSendx_Click. Bad text raises an exception
-            // on every tick for as long as the timer runs.
+            // This uses the same parsing rules as btnPcmSendx_Click. Bad text is reported in
+            // txtbMsg on every tick for as long as the timer runs.
             if (Setvalue != "" && Setvalue != null)
             {
                 //获取数据值后，发送时，将数据空格删除
-                string[] Stringvalue = System.Text.RegularExpressions.Regex.Split(Setvalue, " ", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
+                string[] Stringvalue = System.Text.RegularExpressions.Regex.Split(Setvalue, " ", System.Text.RegularExpressions.RegexOptions.IgnoreCase).Where(x => x != "").ToArray();
                 byte[] SendBytevalue = new byte[Stringvalue.Length];
-                for (int i = 0; i < Stringvalue.Length; i++)
+                try
                 {
-                    SendBytevalue[i] = Convert.ToByte(Stringvalue[i], 16);
+                    for (int i = 0; i < Stringvalue.Length; i++)
+                    {
+                        SendBytevalue[i] = Convert.ToByte(Stringvalue[i], 16);
+                    }
+                }
+                catch (Exception ex)
+                {
+                    txtbMsg.Text = "发送数据格式错误：" + ex.Message;
+                    return;
                 }
                 txtbMsg.Text = FrmMain.pcm.DataSend(SendBytevalue, 0).ToString();
             }

@@ -100,8 +100,9 @@ namespace DallaRia {
                     string fileName = Path.GetFileNameWithoutExtension(path);
                     // File names follow "测试#<project>#<product>.xlsx". This keeps the text after
                     // the first '#', so "测试#温度#YZH16A" displays as "温度#YZH16A". A name with no
-                    // second '#' makes IndexOf return -1, and the Substring below then throws.
+                    // second '#' names no product and is not listed.
                     fileName = fileName.Substring(fileName.IndexOf('#') + 1);
+                    if (fileName.IndexOf('#') < 0) continue;
                     fn.DisplayName = fileName;
                     // The project is the part before the remaining '#', and the product is the
                     // part after it. For "温度#YZH16A" this gives project "温度" and product "YZH16A".
@@ -166,6 +167,7 @@ namespace DallaRia {
                 currFileNode.Belleno.TestTableCellChanged -= Belleno_TestTableCellChanged;
                 currFileNode.Belleno.AddTestTableCell -= Belleno_TestTableAddCell;
                 currFileNode.Belleno.CurrentSeries -= belleno_UpdateCurrentSeries;
+                currFileNode.Belleno.RemainTimeUpdate -= RemainTime;
             }
             currFileNode = fn;
             if (currFileNode.Belleno != null) {
@@ -302,6 +304,7 @@ namespace DallaRia {
             Common.SerialConfig scgfig = new Common.SerialConfig();
             Common.MatchComPara CfigComParas = scgfig.LoadComWorkBook();
             if (CfigComParas == null) {               
+                BtnLoadBellenoConfig.Enabled = BtnStart.Enabled = tbSerials.Enabled = true;
                 return;
             }
             Byte thirdByte = 0;
@@ -340,11 +343,12 @@ namespace DallaRia {
                 DCPower = new CommonVisaResource();
                 try {
                     // If the instrument cannot be opened, the test is abandoned before any output
-                    // is switched on, and the buttons stay disabled.
+                    // is switched on, and the buttons are enabled again.
                     DCPower.Open(currFileNode.Belleno.DCPowerAddress); //初始化外部TDK电源
                 }
                 catch (Exception) {
                     MessageBox.Show("打开TDK电源失败，请检查电源是否上电！");
+                    BtnLoadBellenoConfig.Enabled = BtnStart.Enabled = tbSerials.Enabled = true;
                     return;
                 }
                 // Every Write is followed by an "*OPC?" query, so each command finishes before the
@@ -389,14 +393,21 @@ namespace DallaRia {
             // that, every UI update inside it is marshalled with Invoke or BeginInvoke.
             task = new Task(() => //创建一个task异步循环，以便主线程正常使用
             {
-                SerialClient.SerialOpen(CfigComParas.GetComPort("1"));
-                ShowMessage(MsgType.Info, string.Format("打开串口.", 1));
-                currFileNode.Belleno.SerialClient = SerialClient;
+                // A failure of the run is reported, and the units, the port and the supply are
+                // still switched off and the buttons enabled below.
+                try {
+                    SerialClient.SerialOpen(CfigComParas.GetComPort("1"));
+                    ShowMessage(MsgType.Info, string.Format("打开串口.", 1));
+                    currFileNode.Belleno.SerialClient = SerialClient;
 
-                // ProductSeries was sized from tbSerials.Items in the key handler. The list is
-                // locked while the test runs, so the two counts still match at this point.
-                tbSerials.Items.CopyTo(ProductSeries, 0);//倒换取序列号               
-                currFileNode.Belleno.Start(isOrderByChannel, ProductSeries, DCPower, rainwormPower, SerialClient, CfigComParas);
+                    // ProductSeries was sized from tbSerials.Items in the key handler. The list is
+                    // locked while the test runs, so the two counts still match at this point.
+                    tbSerials.Items.CopyTo(ProductSeries, 0);//倒换取序列号               
+                    currFileNode.Belleno.Start(isOrderByChannel, ProductSeries, DCPower, rainwormPower, SerialClient, CfigComParas);
+                } catch (Exception ee) {
+                    ShowMessage(MsgType.Error, string.Format("测试出现异常：{0}", ee.Message));
+                    Bundle.log.WriteLog(LogLevel.Error, "类:FrmMain,方法：StartTest", ee.Message + ee.StackTrace);
+                }
 
                 TimesCounter.Stop();
                 // This converts elapsed milliseconds to minutes. For example, 90000 ms / 1000 / 60
@@ -409,16 +420,21 @@ namespace DallaRia {
 
                 // The shutdown command sent to the units differs by product name. Names containing
                 // "YZH16A" use the three-argument form.
-                if (currFileNode.Belleno.Product.Contains("YZH16A")) {
-                    SerialClient.DUT_Transmitter_Ctrol(thirdByte, 0, 85);  //YZH16A关闭DUT
-                } else {
-                    SerialClient.DUT_Transmitter_Ctrol1(thirdByte, 0);  //关闭DUT
+                try {
+                    if (currFileNode.Belleno.Product.Contains("YZH16A")) {
+                        SerialClient.DUT_Transmitter_Ctrol(thirdByte, 0, 85);  //YZH16A关闭DUT
+                    } else {
+                        SerialClient.DUT_Transmitter_Ctrol1(thirdByte, 0);  //关闭DUT
+                    }
+                } catch (Exception ee) {
+                    ShowMessage(MsgType.Error, ee.Message);
                 }
                 SerialClient.SerialClose();//关闭串口
 
                 if (countx > 1) {
                     DCPower.Write("GLOBal:OUTPut:STATe 0\n");
                     DCPower.Query("*OPC?\n");
+                    DCPower.Close();
 
                     ShowMessage(MsgType.Info, string.Format("关闭6YYC信号源，关闭串口，关闭外部TDK电源.", 1));
                 } else {
@@ -449,10 +465,12 @@ namespace DallaRia {
             MainBelleno mBelleno = new MainBelleno();
             CommonVisaResource DCPower = new CommonVisaResource();
 
-            currFileNode.Belleno.Stop();
+            if (currFileNode != null)
+                currFileNode.Belleno.Stop();
             IsRuning = false;
-            BtnStart.Enabled = true;
-            BtnLoadBellenoConfig.Enabled = true;
+            // A run still finishing enables them itself once its supply is off.
+            BtnStart.Enabled = task == null || task.IsCompleted;
+            BtnLoadBellenoConfig.Enabled = task == null || task.IsCompleted;
             labRemainTime.Text = "已停止测试。";
 
             // Stopping forces all 8 supply switches off again, whatever state the run reached.
@@ -511,6 +529,7 @@ namespace DallaRia {
         }
 
         void displayTree(bool isOrderByChannel) {
+            if (currFileNode == null) return;
             this.isOrderByChannel = isOrderByChannel;
             advTree1.BeginUpdate();
             // The flag is held false while the tree is rebuilt, so restoring saved selections does

@@ -710,7 +710,7 @@ namespace DallaRia
                         {
                             SerialClient.DUT_Transmitter_Ctrol1(ThridByte, FourthByte);//根据测试频率总和执行对应控制字开启输出
                         }
-                        ShowMessage(MsgType.Info, string.Format("发送串口指令EB 90 {0} {1}.", ThridByte, FourthByte));
+                        ShowMessage(MsgType.Info, string.Format("发送串口指令EB 90 {0:X2} {1:X2}.", ThridByte, FourthByte));
                         // Elapsed time is passed in minutes. For example, 90000 ms gives 1.5.
                         lastMinute = watch.ElapsedMilliseconds * 1.0F / 1000 / 60;
                         // The wait after the control frame gives the transmitter time to settle on

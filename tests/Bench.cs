@@ -41,9 +41,10 @@ namespace Tests
         /// <summary>Runs the action, closing every window it opens (message boxes included).</summary>
         public static void ClosingDialogs(Action action)
         {
+            var open = Application.OpenForms.Cast<Form>().ToList();
             using (var timer = new Timer { Interval = 100 })
             {
-                timer.Tick += (s, e) => { foreach (var f in Application.OpenForms.Cast<Form>().ToList()) f.Close(); };
+                timer.Tick += (s, e) => { foreach (var f in Application.OpenForms.Cast<Form>().Except(open).ToList()) f.Close(); };
                 timer.Start();
                 action();
             }
