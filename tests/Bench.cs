@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using AppLibs.Devices;
 using AppLibs.Host;
@@ -36,6 +37,20 @@ namespace Tests
             var b = new MainBelleno { Product = "YZH16B", TestProject = "常温", Serial = "S" + DateTime.Now.Ticks, SystemChofSerial = "1" };
             Assert.True(b.LoadConfigFile(PlanFile));
             return b;
+        }
+
+        const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+
+        /// <summary>A window's private field: a control, the run's task.</summary>
+        public static T Field<T>(Form form, string name)
+        {
+            return (T)form.GetType().GetField(name, Private).GetValue(form);
+        }
+
+        /// <summary>Calls a window's private event handler, as its control would.</summary>
+        public static void Handle(Form form, string handler, EventArgs e)
+        {
+            form.GetType().GetMethod(handler, Private).Invoke(form, new object[] { null, e });
         }
 
         /// <summary>Runs the action, closing every window it opens (message boxes included).</summary>

@@ -2,7 +2,6 @@ using System;
 using System.Data;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using CommonDevHostApp.Devices;
@@ -11,24 +10,13 @@ using DallaRia.com;
 using DevComponents.DotNetBar.Controls;
 using Spire.Xls;
 using Xunit;
+using static Tests.Bench;
 
 namespace Tests
 {
     /// <summary>The automatic run as the main window starts it (its handlers are private).</summary>
     public class MainWindowTests
     {
-        const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
-
-        static T Field<T>(FrmMain form, string name)
-        {
-            return (T)typeof(FrmMain).GetField(name, Private).GetValue(form);
-        }
-
-        static void Handle(FrmMain form, string handler, EventArgs e)
-        {
-            typeof(FrmMain).GetMethod(handler, Private).Invoke(form, new object[] { null, e });
-        }
-
         static void EnterSerials(FrmMain form, params string[] serials)
         {
             Bench.ClosingDialogs(() =>
