@@ -442,8 +442,8 @@ namespace DallaRia {
                     ShowMessage(MsgType.Info, string.Format("关闭6YYC信号源，关闭串口，关闭内部蚯蚓电源.", 1));
                 }
 
-                // The controls disabled in BtnStart_Click are re-enabled only here, after the
-                // supply has been switched off.
+                // Once a run has started, the controls disabled in BtnStart_Click are re-enabled
+                // only here, after the supply has been switched off.
                 this.Invoke(new Action(() => {
                     BtnLoadBellenoConfig.Enabled = true;
                     BtnStart.Enabled = true;
