@@ -52,7 +52,7 @@ namespace DallaRia.com
         {
             // 8-byte frame. Byte 4 is the output number and byte 5 is 1 for on or 0 for off. There
             // is no CRC. Nothing is sent if the port is closed.
-            byte[] txcmd = new byte[8] { 0x7E, 0x7E, 0x01, 0x01, (byte)(0x00), 0x01, 0x0D, 0x0A };
+            byte[] txcmd = new byte[8] { 0x7E, 0x7E, 0x01, 0x01, 0x00, 0x01, 0x0D, 0x0A };
             txcmd[4] = (byte)(ch);
             if (st == State.ON)
             {

@@ -436,8 +436,7 @@ namespace DallaRia.models
             // several tables.
             while (index++ < 200)
             {
-                XlsRange titleRange = (XlsRange)sheet.Range[index,
-                    1];
+                XlsRange titleRange = sheet.Range[index, 1];
                 string modeIndex = titleRange.Value2 != null ? titleRange.Value2.ToString() : "";
                 modeIndex = modeIndex.Trim();
                 if (string.IsNullOrEmpty(modeIndex))
@@ -479,12 +478,9 @@ namespace DallaRia.models
             List<ModulationMatchParameter> parameters = new List<ModulationMatchParameter>();
             //Row 功率变化(dB)	调制指数(mf)	 最大频偏(KHz)
 
-            string head0 = ((XlsRange)sheet.Range[rowIndex,
-                1]).Value2 != null ? ((XlsRange)sheet.Range[rowIndex, 1]).Value2.ToString() : "";
-            string head1 = ((XlsRange)sheet.Range[rowIndex,
-                2]).Value2 != null ? ((XlsRange)sheet.Range[rowIndex, 2]).Value2.ToString() : "";
-            string head2 = ((XlsRange)sheet.Range[rowIndex,
-                3]).Value2 != null ? ((XlsRange)sheet.Range[rowIndex, 3]).Value2.ToString() : "";
+            string head0 = sheet.Range[rowIndex, 1].Value2 != null ? sheet.Range[rowIndex, 1].Value2.ToString() : "";
+            string head1 = sheet.Range[rowIndex, 2].Value2 != null ? sheet.Range[rowIndex, 2].Value2.ToString() : "";
+            string head2 = sheet.Range[rowIndex, 3].Value2 != null ? sheet.Range[rowIndex, 3].Value2.ToString() : "";
 
             // With a wrong header the block contributes no rows, but the caller still goes on
             // scanning.
@@ -500,12 +496,9 @@ namespace DallaRia.models
             // the three ends the block.
             while (index++ < rowIndex + 100)
             {
-                head0 = ((XlsRange)sheet.Range[index,
-                    1]).Value2 != null ? ((XlsRange)sheet.Range[index, 1]).Value2.ToString() : "";
-                head1 = ((XlsRange)sheet.Range[index,
-                    2]).Value2 != null ? ((XlsRange)sheet.Range[index, 2]).Value2.ToString() : "";
-                head2 = ((XlsRange)sheet.Range[index,
-                    3]).Value2 != null ? ((XlsRange)sheet.Range[index, 3]).Value2.ToString() : "";
+                head0 = sheet.Range[index, 1].Value2 != null ? sheet.Range[index, 1].Value2.ToString() : "";
+                head1 = sheet.Range[index, 2].Value2 != null ? sheet.Range[index, 2].Value2.ToString() : "";
+                head2 = sheet.Range[index, 3].Value2 != null ? sheet.Range[index, 3].Value2.ToString() : "";
 
                 //从调制对应表获取对应值
                 if (string.IsNullOrEmpty(head0) || string.IsNullOrEmpty(head1) || string.IsNullOrEmpty(head2)) break;

@@ -63,7 +63,7 @@ namespace DallaRia.models
 
             // The analyser is resolved by its configured device name; without it the test aborts
             // before any workbook or instrument access.
-            IVISA psa = (IVISA)belleno.GetDevice("频谱仪");
+            IVISA psa = belleno.GetDevice("频谱仪");
 
             NoisePowerDensity.OutData outData2 = new NoisePowerDensity.OutData();
             DataType outData = new DataType();

@@ -63,7 +63,7 @@ namespace DallaRia.models
             ShowMessage(MsgType.Info, string.Format("第{0}个频点相位噪声测试开始", parameters.PointIndex));
 
 
-            IVISA psa = (IVISA)belleno.GetDevice("频谱仪");
+            IVISA psa = belleno.GetDevice("频谱仪");
 
             double X_Maxvalue = 0, Y_Maxvalue = 0;
 

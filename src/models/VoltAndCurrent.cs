@@ -51,24 +51,24 @@ namespace DallaRia.models
 
             // Fresh arrays are created on every run, so only the current PointIndex slot is
             // filled. PointIndex must be less than PointTotal.
-            testData.VoltVal = new string[(int)parameters.PointTotal];
-            testData.CurrentVal = new string[(int)parameters.PointTotal];
+            testData.VoltVal = new string[parameters.PointTotal];
+            testData.CurrentVal = new string[parameters.PointTotal];
             // Waits 1 s before reading, which lets the supply settle.
             System.Threading.Thread.Sleep(1000);
             // These placeholder values are overwritten at once by the hardware reads below.
-            testData.VoltVal[(int)parameters.PointIndex] = "12";
-            testData.CurrentVal[(int)parameters.PointIndex] = "1.2";
+            testData.VoltVal[parameters.PointIndex] = "12";
+            testData.CurrentVal[parameters.PointIndex] = "1.2";
 
             // A failed read or a CRC mismatch returns 0, which will fail the limit check instead
             // of throwing.
-            testData.VoltVal[(int)parameters.PointIndex] = FrmMain.dio.ReadVolt(Convert.ToInt32(belleno.SystemChofSerial)).ToString();
-            testData.CurrentVal[(int)parameters.PointIndex] = FrmMain.dio.ReadCurr(Convert.ToInt32(belleno.SystemChofSerial)).ToString();
+            testData.VoltVal[parameters.PointIndex] = FrmMain.dio.ReadVolt(Convert.ToInt32(belleno.SystemChofSerial)).ToString();
+            testData.CurrentVal[parameters.PointIndex] = FrmMain.dio.ReadCurr(Convert.ToInt32(belleno.SystemChofSerial)).ToString();
 
             voltData.Test_name = parameters.Channel + "-电压测试-" + parameters.CenterFreq.ToString() + "MHz";
             voltData.Lower = configData.VoltLower;
             voltData.Upper = configData.VoltUpper;
             // Values are rounded to 2 decimals before the inclusive range check.
-            voltData.TestVal = Math.Round(double.Parse(testData.VoltVal[(int)parameters.PointIndex]), 2);
+            voltData.TestVal = Math.Round(double.Parse(testData.VoltVal[parameters.PointIndex]), 2);
             if (voltData.TestVal >= voltData.Lower && voltData.TestVal <= voltData.Upper)
             {
                 voltData.Result = "是";
@@ -81,7 +81,7 @@ namespace DallaRia.models
             curData.Test_name = parameters.Channel + "-电流测试-" + parameters.CenterFreq.ToString() + "MHz";
             curData.Lower = configData.CurrentLower;
             curData.Upper = configData.CurrentUpper;
-            curData.TestVal = Math.Round(double.Parse(testData.CurrentVal[(int)parameters.PointIndex]), 2);
+            curData.TestVal = Math.Round(double.Parse(testData.CurrentVal[parameters.PointIndex]), 2);
             if (curData.TestVal >= curData.Lower && curData.TestVal <= curData.Upper)
             {
                 curData.Result = "是";
@@ -96,13 +96,13 @@ namespace DallaRia.models
             //存写Excel
             if (parameters.Channel == "通道1")
             {
-                WriteExcelData(sheet, (int)parameters.PointIndex, 3, curData.Test_name, curData.Lower.ToString(), curData.Upper.ToString(), curData.TestVal.ToString(), curData.Result);
-                WriteExcelData(sheet, (int)parameters.PointIndex, 1, voltData.Test_name, voltData.Lower.ToString(), voltData.Upper.ToString(), voltData.TestVal.ToString(), voltData.Result);
+                WriteExcelData(sheet, parameters.PointIndex, 3, curData.Test_name, curData.Lower.ToString(), curData.Upper.ToString(), curData.TestVal.ToString(), curData.Result);
+                WriteExcelData(sheet, parameters.PointIndex, 1, voltData.Test_name, voltData.Lower.ToString(), voltData.Upper.ToString(), voltData.TestVal.ToString(), voltData.Result);
             }
             else if (parameters.Channel == "通道2")
             {
-                WriteExcelData(sheet, (int)parameters.PointIndex, 4, curData.Test_name, curData.Lower.ToString(), curData.Upper.ToString(), curData.TestVal.ToString(), curData.Result);
-                WriteExcelData(sheet, (int)parameters.PointIndex, 2, voltData.Test_name, voltData.Lower.ToString(), voltData.Upper.ToString(), voltData.TestVal.ToString(), voltData.Result);
+                WriteExcelData(sheet, parameters.PointIndex, 4, curData.Test_name, curData.Lower.ToString(), curData.Upper.ToString(), curData.TestVal.ToString(), curData.Result);
+                WriteExcelData(sheet, parameters.PointIndex, 2, voltData.Test_name, voltData.Lower.ToString(), voltData.Upper.ToString(), voltData.TestVal.ToString(), voltData.Result);
             }
             SaveExcel(workbook);
             ShowMessage(MsgType.Info, $"第{parameters.PointIndex}个频点电压及电流测试结束");
