@@ -238,9 +238,9 @@ namespace DallaRia
         /// <param name="e"></param>
         private void btnOther_Click(object sender, EventArgs e)
         {
-            double[] volt = new double[8];//8个通道的电压值
-            double[] curr = new double[8];//8个通道的电流值
-            double[] power = new double[8];//8个通道的功率值
+            double[] volt;//8个通道的电压值
+            double[] curr;//8个通道的电流值
+            double[] power;//8个通道的功率值
             string DeliveredPower = "";//功率容器
             
             // Indices 0 to 7 are read below for channels 1 to 8, so each returned array must have

@@ -300,7 +300,6 @@ namespace DallaRia {
             //设置线程优先级
             SerialHandleThread1.Priority = ThreadPriority.Highest;
 
-            MainBelleno mBelleno = new MainBelleno();
             Common.SerialConfig scgfig = new Common.SerialConfig();
             Common.MatchComPara CfigComParas = scgfig.LoadComWorkBook();
             if (CfigComParas == null) {               
@@ -309,7 +308,6 @@ namespace DallaRia {
             }
             Byte thirdByte = 0;
 
-            string Serialport = CfigComParas.GetComPort("1");  //端口号
             // The address is parsed as hexadecimal, so "1A" becomes 26. A non-hex value makes
             // Convert throw before any power is applied.
             byte ThridByte = Convert.ToByte(CfigComParas.GetThirdByte("1"), 16);  //工装板地址
@@ -386,8 +384,7 @@ namespace DallaRia {
 
             // Only the first test item's delay is read, and it is applied to the whole run.
             // TestNodes must therefore hold at least one item.
-            int ControlD = currFileNode.Belleno.TestNodes[0].Parameters.GetParameter<int>(@"控制延时");
-            currFileNode.Belleno.ControlDelay = ControlD;//只读取第一个测试项的“控制延时”。
+            currFileNode.Belleno.ControlDelay = currFileNode.Belleno.TestNodes[0].Parameters.GetParameter<int>(@"控制延时");//只读取第一个测试项的“控制延时”。
 
             // The whole run executes on a pool thread so the form keeps responding. Because of
             // that, every UI update inside it is marshalled with Invoke or BeginInvoke.
@@ -462,9 +459,6 @@ namespace DallaRia {
 
 
         private void BtnStop_Click(object sender, EventArgs e) {
-            MainBelleno mBelleno = new MainBelleno();
-            CommonVisaResource DCPower = new CommonVisaResource();
-
             if (currFileNode != null)
                 currFileNode.Belleno.Stop();
             IsRuning = false;

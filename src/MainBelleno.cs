@@ -636,7 +636,6 @@ namespace DallaRia
             isStop = false;
             // The ThridByte and ControlDelay locals hide the fields of the same names; FourthByte
             // is the field, so the models see the current point's byte.
-            string COMPort = CfigComParas.GetComPort("1");
             byte ThridByte = Convert.ToByte(CfigComParas.GetThirdByte("1"), 16);
             int BellenoNFreindex = 0;
             // The number of frequency points is the smaller of the configured total and the number

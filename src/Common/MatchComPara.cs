@@ -36,9 +36,7 @@ namespace DallaRia.Common
             if (!ComParameters.ContainsKey(name))
                 return null;
 
-            string value = ComParameters[name].ComPort.Trim();
-
-            return value;
+            return ComParameters[name].ComPort.Trim();
 
         }
 
@@ -47,23 +45,17 @@ namespace DallaRia.Common
         /// </summary>
         public string  GetThirdByte(string name)
         {
-            string value = ComParameters[name].ThirdByte.Trim();
-
-            return value;
+            return ComParameters[name].ThirdByte.Trim();
         }
 
         public string GetFourthByte(string name)
         {
-            string value = ComParameters[name].FourthByte.Trim();
-
-            return value;
+            return ComParameters[name].FourthByte.Trim();
         }
 
         public string Getfreqpoint(string name)
         {
-            string value = ComParameters[name].freqpoint.Trim();
-
-            return value;
+            return ComParameters[name].freqpoint.Trim();
         }
     }
 

@@ -222,7 +222,7 @@ namespace DallaRia.com
             // Frame is slave 1, function 3, register 0x0070 plus the channel index, count 1. An
             // unknown channel reads channel 1.
             byte[] sendByte = new byte[] { 0x01, 0x03, 0x00, 0x70, 0x00, 0x01 };//发送单个电压 电压序号0x70-0x77
-            byte[] receBuffer = new byte[7];//接收缓冲区
+            byte[] receBuffer;//接收缓冲区
             byte[] receData = new byte[5];//接收处理数据缓存区
             switch (ch) //通道选择
             {
@@ -280,7 +280,7 @@ namespace DallaRia.com
             // Reads 8 registers. The reply is 3 header bytes, 16 data bytes and 2 CRC bytes, 21 in
             // total.
             byte[] sendByte = new byte[] { 0x01, 0x03, 0x00, 0x70, 0x00, 0x08 };//发送所有电压 电压序号0x70-0x77
-            byte[] receBuffer = new byte[21];//接收缓冲区
+            byte[] receBuffer;//接收缓冲区
             byte[] receData = new byte[19];//接收处理数据缓存区
             receBuffer = this.QueryJSY(sendByte, 150);//发送查询并读取电压值
             if (receBuffer == null || receBuffer.Length < 21)
@@ -307,7 +307,7 @@ namespace DallaRia.com
         {
             double curr = 0;
             byte[] sendByte = new byte[] { 0x01, 0x03, 0x00, 0x78, 0x00, 0x01 };//发送单个电流 电流序号0x78-0x7F
-            byte[] receBuffer = new byte[7];//接收缓冲区
+            byte[] receBuffer;//接收缓冲区
             byte[] receData = new byte[5];//接收处理数据缓存区
             switch (ch)//通道选择
             {
@@ -362,7 +362,7 @@ namespace DallaRia.com
         {
             double[] curr = new double[8];
             byte[] sendByte = new byte[] { 0x01, 0x03, 0x00, 0x78, 0x00, 0x08 };//发送所有电流 电流序号0x78-0x7F
-            byte[] receBuffer = new byte[21];//接收缓冲区
+            byte[] receBuffer;//接收缓冲区
             byte[] receData = new byte[19];//接收处理数据缓存区
             receBuffer = this.QueryJSY(sendByte, 150);//发送查询并读取电流值
             if (receBuffer == null || receBuffer.Length < 21)
@@ -389,7 +389,7 @@ namespace DallaRia.com
         {
             double power = 0;
             byte[] sendByte = new byte[] { 0x01, 0x03, 0x00, 0x80, 0x00, 0x01 };//发送单个功率 功率序号0x80-0x87
-            byte[] receBuffer = new byte[7];//接收缓冲区
+            byte[] receBuffer;//接收缓冲区
             byte[] receData = new byte[5];//接收处理数据缓存区
             switch (ch) //通道选择
             {
@@ -444,7 +444,7 @@ namespace DallaRia.com
         {
             double[] power = new double[8];
             byte[] sendByte = new byte[] { 0x01, 0x03, 0x00, 0x80, 0x00, 0x08 };//发送所有功率 功率序号0x80-0x87
-            byte[] receBuffer = new byte[21];//接收缓冲区
+            byte[] receBuffer;//接收缓冲区
             byte[] receData = new byte[19];//接收处理数据缓存区
             receBuffer = this.QueryJSY(sendByte, 150);//发送查询并读取功率值
             if (receBuffer == null || receBuffer.Length < 21)

@@ -42,13 +42,6 @@ namespace DallaRia.com
 
             if (serial.BytesToRead > 0) serial.DiscardInBuffer();
 
-            // The checksum is computed into crc_data, but the write below sends data.
-            byte[] crc = crc16(data);
-            byte[] crc_data = new byte[data.Length + 2];
-            Array.Copy(data, crc_data, data.Length);
-            crc_data[data.Length] = crc[0];
-            crc_data[data.Length + 1] = crc[1];
-
             serial.Write(data, 0, data.Length);
             Thread.Sleep(delay);
 

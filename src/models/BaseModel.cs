@@ -307,24 +307,20 @@ namespace DallaRia.models
                     return null;
                 if (!ComParameters.ContainsKey(name))
                     return null;
-                string str = ComParameters[name].ComPort.Trim();
-                return str;
+                return ComParameters[name].ComPort.Trim();
             }
 
             public string GetThirdByte(string name)
             {
-                string str = ComParameters[name].ThirdByte.Trim();
-                return str;
+                return ComParameters[name].ThirdByte.Trim();
             }
             public string GetFourthByte(string name)
             {
-                string str = ComParameters[name].FourthByte.Trim();
-                return str;
+                return ComParameters[name].FourthByte.Trim();
             }
             public string Getfreqpoint(string name)
             {
-                string str = ComParameters[name].freqpoint.Trim();
-                return str;
+                return ComParameters[name].freqpoint.Trim();
             }
         }
         public class ComMatchParameter

@@ -40,8 +40,7 @@ namespace DallaRia.models
                     return null;
                 else
                 {
-                    string x = ModulaParameters[name].CfgModulation.Trim();
-                    return x;
+                    return ModulaParameters[name].CfgModulation.Trim();
                 }
             }
 
@@ -56,8 +55,7 @@ namespace DallaRia.models
                     return null;
                 else
                 {
-                    string x = ModulaParameters[name].CfgFreqOffset.Trim();
-                    return x;
+                    return ModulaParameters[name].CfgFreqOffset.Trim();
                 }
             }
         }
@@ -140,11 +138,7 @@ namespace DallaRia.models
         {
             ShowMessage(MsgType.Info, string.Format("第{0}个频点FSK调制指数及最大频偏指标测试开始", parameters.PointIndex));
             DataType dt1 = new DataType();
-            DataType dt2 = new DataType();
-            DataType dt3 = new DataType();
-            DataType dt4 = new DataType();
             DataType dt5 = new DataType();
-            DataType dt6 = new DataType();
             AppLibs.Devices.IVISA psa = belleno.GetDevice("频谱仪");
             if (psa == null)
             {
@@ -152,7 +146,6 @@ namespace DallaRia.models
                 return false;
             }
             
-            Random rnd = new Random();
             Workbook book;
             Worksheet sheet;
             OpenExcel("FSK调制系数", out book, out sheet);
@@ -197,7 +190,6 @@ namespace DallaRia.models
             outData.leftFreqOffset = new string[parameters.PointTotal];
             outData.rightFreqOffset = new string[parameters.PointTotal];
 
-            bool flag = true;
             // Each command is followed by an OPC query so the analyzer finishes it before the next
             // step starts.
             psa.Write("仪器复位");
@@ -212,7 +204,6 @@ namespace DallaRia.models
             psa.Query("OPC");
             psa.Write("MARK打开", new string[] { "1" });
             psa.Query("OPC");
-            bool goon2 = true;
 
             psa.Write("CENTER", new string[] { parameters.CenterFreq.ToString() });
             psa.Query("OPC");

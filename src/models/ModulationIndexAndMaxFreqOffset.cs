@@ -54,10 +54,9 @@ namespace DallaRia.models
             }
 
             //读取调制指标参数到字典里
-            MatchModulaPara modulaPara = new MatchModulaPara();
             // A null table means ModulationMode.xlsx was missing; the error has already been shown
             // by LoadModulationWorkBook.
-            modulaPara = LoadModulationWorkBook();
+            MatchModulaPara modulaPara = LoadModulationWorkBook();
             if (modulaPara == null)
             {
                 return false;
@@ -533,15 +532,13 @@ namespace DallaRia.models
             {
                 if (string.IsNullOrEmpty(name)) return null;
                 if (!ModulaParameters.ContainsKey(name)) return null;
-                string ret = ModulaParameters[name].CfgModulation.Trim();
-                return ret;
+                return ModulaParameters[name].CfgModulation.Trim();
             }
             public string GetFreqOffsetParameter(string name)
             {
                 if (string.IsNullOrEmpty(name)) return null;
                 if (!ModulaParameters.ContainsKey(name)) return null;
-                string ret = ModulaParameters[name].CfgFreqOffset.Trim();
-                return ret;
+                return ModulaParameters[name].CfgFreqOffset.Trim();
             }
         }
         /// <summary>

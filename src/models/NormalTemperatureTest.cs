@@ -31,8 +31,7 @@ namespace DallaRia.models
                     return null;
                 // CfgModulation is never null for stored rows, because ReadParameters skips rows
                 // with an empty cell.
-                string value = ModulaParameters[name].CfgModulation.Trim();
-                return value;
+                return ModulaParameters[name].CfgModulation.Trim();
             }
 
             //功能：根据相对频偏值功率变化值 指定相对频偏范围
@@ -42,8 +41,7 @@ namespace DallaRia.models
                     return null;
                 if (!ModulaParameters.ContainsKey(name))
                     return null;
-                string value = ModulaParameters[name].CfgFreqOffset.Trim();
-                return value;
+                return ModulaParameters[name].CfgFreqOffset.Trim();
             }
         }
 

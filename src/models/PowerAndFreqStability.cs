@@ -67,7 +67,6 @@ namespace DallaRia.models
            
             IVISA psa = belleno.GetDevice("频谱仪");
           
-             TransmitterSerialPort transmitterSerialPort = new TransmitterSerialPort();
             PowerAndFreqStabilityOutData outdata = new PowerAndFreqStabilityOutData();
           
             BaseModel.DataType dataType_power = new BaseModel.DataType();

@@ -18,9 +18,6 @@ namespace DallaRia.models
         public override bool Run(TestNode parameters, List<TestNode> nodes)
         {
             ShowMessage(MsgType.Info, $"第{parameters.PointIndex}个频点电压及电流测试开始");
-            TestParameters testParam = new TestParameters();
-            // rd is never read.
-            Random rd = new Random();
             OutData testData = new OutData();//测试数据对象实例化
             DataType voltData = new DataType();
             DataType curData = new DataType();

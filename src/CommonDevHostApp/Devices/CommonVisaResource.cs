@@ -97,9 +97,7 @@ namespace CommonDevHostApp.Devices
         {
             if (mbSession != null)
             {
-                string Result = null;
-                Result = mbSession.ReadString();
-                return Result;
+                return mbSession.ReadString();
             }
             else
                 return null;
@@ -113,9 +111,7 @@ namespace CommonDevHostApp.Devices
             if (mbSession != null)
             {
                 mbSession.Write(command);
-                string Result = null;
-                Result = mbSession.ReadString();
-                return Result;
+                return mbSession.ReadString();
             }
             else
                 return null;
