@@ -21,7 +21,7 @@ namespace DallaRia
         /// timer1_Tick copies it to txtbPcmRd on the UI thread, since the worker never touches
         /// controls. btnCleartxtbPcmRd resets it to empty.
         /// </summary>
-        private string tamp = "";
+        private string receivedHex = "";
 
         public DebuggingForm()
         {
@@ -828,19 +828,19 @@ namespace DallaRia
         public void Displaywhile()      //写入Form2窗体后，轮询配置
         {
             // The loop polls roughly every 100 ms and only stops through Thread.Abort. It updates
-            // tamp only when a read is non-empty and differs from the last frame. An empty read
-            // keeps the previous text on screen, and a repeat of the same frame is not shown again
-            // until tamp is cleared.
+            // receivedHex only when a read is non-empty and differs from the last frame. An empty
+            // read keeps the previous text on screen, and a repeat of the same frame is not shown
+            // again until receivedHex is cleared.
             while (true)
             {
                 string _str;
                 byte[] ReceiveBytes = FrmMain.pcm.OnlyRead();
                 _str = BytesToHexString(ReceiveBytes);
-                // After a clear, tamp is "". The next non-empty frame, even one identical to the
-                // earlier frame, then counts as new and is displayed.
-                if (_str != "" && _str != tamp)
+                // After a clear, receivedHex is "". The next non-empty frame, even one identical to
+                // the earlier frame, then counts as new and is displayed.
+                if (_str != "" && _str != receivedHex)
                 {
-                    tamp = _str;
+                    receivedHex = _str;
                 }
                 Thread.Sleep(100);
             }
@@ -901,7 +901,7 @@ namespace DallaRia
         private void btnCleartxtbPcmRd_Click(object sender, EventArgs e)
         {
             // This clears only the shared buffer. The text box empties on the next timer1 tick.
-            tamp = "";
+            receivedHex = "";
         }
 
         /// <summary>
@@ -1026,7 +1026,7 @@ namespace DallaRia
         {
             // timer1 is enabled in the designer with the default 100 ms interval, so the display
             // lags the received data by up to one tick.
-            txtbPcmRd.Text = tamp;
+            txtbPcmRd.Text = receivedHex;
         }
         /// <summary>
         /// 定时发送

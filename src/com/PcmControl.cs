@@ -128,13 +128,13 @@ namespace DallaRia.com
 
             // The divisor is 50000000 / baudrate + 2; e.g. 115200 gives 434 + 2 = 436 = 0x01B4,
             // sent as 0x01 then 0xB4. A baudrate of 0 throws DivideByZeroException.
-            int bbsj = 50000000 / baudrate + 2;
+            int divisor = 50000000 / baudrate + 2;
 
             bool ret = false;
             byte[] sc = { 0xF0, 0x0F, 0x02, 0x00, 0x00, 0x03, 0x00, 0xDB, 0x01 };
             sc[8] = (byte)cfg;
-            sc[6] = (byte)((bbsj & 0xff00) >> 8);
-            sc[7] = (byte)(bbsj & 0x00ff);
+            sc[6] = (byte)((divisor & 0xff00) >> 8);
+            sc[7] = (byte)(divisor & 0x00ff);
 
             byte[] w = WriteRead(sc, 50);
 

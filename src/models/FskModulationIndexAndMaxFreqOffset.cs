@@ -137,8 +137,8 @@ namespace DallaRia.models
         public override bool Run(TestNode parameters, List<TestNode> nodes)
         {
             ShowMessage(MsgType.Info, string.Format("第{0}个频点FSK调制指数及最大频偏指标测试开始", parameters.PointIndex));
-            DataType dt1 = new DataType();
-            DataType dt5 = new DataType();
+            DataType data_ModulationIndex = new DataType();
+            DataType data_MaxFreqOffset = new DataType();
             AppLibs.Devices.IVISA psa = belleno.GetDevice("频谱仪");
             if (psa == null)
             {
@@ -236,40 +236,40 @@ namespace DallaRia.models
             // Index = (|Δf| in MHz) / (BitRate / 2). With 0.03 MHz and BitRate 0.02 this is 0.03 /
             // 0.01 = 3.00. BitRate must use the MHz scale for this to hold.
             outData.ModulationIndex[parameters.PointIndex] = Math.Round((Math.Abs(Freqvalue1[parameters.PointIndex] - Freqvalue2[parameters.PointIndex]) / 1000000) / (cf.BitRate / 2), 2).ToString();
-            dt1.Lower = cf.ModulationIndexLower;
-            dt1.Upper = cf.ModulationIndexUpper;
-            dt1.Test_name = parameters.Channel + "-FSK调制系数" + "测试" + "-" + parameters.CenterFreq.ToString() + "MHz";
-            dt5.Test_name = parameters.Channel + "-FSK最大频偏(MHz)" + "-" + parameters.CenterFreq.ToString() + "MHz";
-                dt1.TestVal = double.Parse(outData.ModulationIndex[parameters.PointIndex]);
-                dt5.TestVal = double.Parse(outData.MaxFreqOffset[parameters.PointIndex]);
+            data_ModulationIndex.Lower = cf.ModulationIndexLower;
+            data_ModulationIndex.Upper = cf.ModulationIndexUpper;
+            data_ModulationIndex.Test_name = parameters.Channel + "-FSK调制系数" + "测试" + "-" + parameters.CenterFreq.ToString() + "MHz";
+            data_MaxFreqOffset.Test_name = parameters.Channel + "-FSK最大频偏(MHz)" + "-" + parameters.CenterFreq.ToString() + "MHz";
+                data_ModulationIndex.TestVal = double.Parse(outData.ModulationIndex[parameters.PointIndex]);
+                data_MaxFreqOffset.TestVal = double.Parse(outData.MaxFreqOffset[parameters.PointIndex]);
                 // The deviation result has no limits of its own and takes the verdict of the
                 // modulation index.
-                if (dt1.TestVal >= dt1.Lower && dt1.TestVal <= dt1.Upper)
+                if (data_ModulationIndex.TestVal >= data_ModulationIndex.Lower && data_ModulationIndex.TestVal <= data_ModulationIndex.Upper)
                 {
-                    dt1.Result = "是";
-                    dt5.Result = "是";
+                    data_ModulationIndex.Result = "是";
+                    data_MaxFreqOffset.Result = "是";
                 }
                 else
                 {
-                    dt1.Result = "否";
-                    dt5.Result = "否";
+                    data_ModulationIndex.Result = "否";
+                    data_MaxFreqOffset.Result = "否";
                 }
              
-            belleno.TestTableAddCell(belleno.Serial, dt5.Test_name, belleno.SystemChofSerial, "/", "/", dt5.TestVal.ToString(), dt5.Result);
-            belleno.TestTableAddCell(belleno.Serial, dt1.Test_name, belleno.SystemChofSerial, dt1.Lower.ToString(), dt1.Upper.ToString(), dt1.TestVal.ToString(), dt1.Result);
+            belleno.TestTableAddCell(belleno.Serial, data_MaxFreqOffset.Test_name, belleno.SystemChofSerial, "/", "/", data_MaxFreqOffset.TestVal.ToString(), data_MaxFreqOffset.Result);
+            belleno.TestTableAddCell(belleno.Serial, data_ModulationIndex.Test_name, belleno.SystemChofSerial, data_ModulationIndex.Lower.ToString(), data_ModulationIndex.Upper.ToString(), data_ModulationIndex.TestVal.ToString(), data_ModulationIndex.Result);
             
 
             // Columns 1 and 3 belong to channel 1 and columns 2 and 4 to channel 2. Any other
             // channel name writes nothing to the sheet but still saves the workbook.
             if (parameters.Channel == "通道1")
             {
-                WriteExcelData(sheet, parameters.PointIndex, 1, dt1.Test_name, dt1.Lower.ToString(), dt1.Upper.ToString(), dt1.TestVal.ToString(), dt1.Result);
-                WriteExcelData(sheet, parameters.PointIndex, 3, dt5.Test_name, "/", "/", dt5.TestVal.ToString(), dt5.Result);
+                WriteExcelData(sheet, parameters.PointIndex, 1, data_ModulationIndex.Test_name, data_ModulationIndex.Lower.ToString(), data_ModulationIndex.Upper.ToString(), data_ModulationIndex.TestVal.ToString(), data_ModulationIndex.Result);
+                WriteExcelData(sheet, parameters.PointIndex, 3, data_MaxFreqOffset.Test_name, "/", "/", data_MaxFreqOffset.TestVal.ToString(), data_MaxFreqOffset.Result);
             }
             else if (parameters.Channel == "通道2")
             {
-                WriteExcelData(sheet, parameters.PointIndex, 2, dt1.Test_name, dt1.Lower.ToString(), dt1.Upper.ToString(), dt1.TestVal.ToString(), dt1.Result);
-                WriteExcelData(sheet, parameters.PointIndex, 4, dt5.Test_name, "/", "/", dt5.TestVal.ToString(), dt5.Result);
+                WriteExcelData(sheet, parameters.PointIndex, 2, data_ModulationIndex.Test_name, data_ModulationIndex.Lower.ToString(), data_ModulationIndex.Upper.ToString(), data_ModulationIndex.TestVal.ToString(), data_ModulationIndex.Result);
+                WriteExcelData(sheet, parameters.PointIndex, 4, data_MaxFreqOffset.Test_name, "/", "/", data_MaxFreqOffset.TestVal.ToString(), data_MaxFreqOffset.Result);
             }
 
             SaveExcel(book);

@@ -145,8 +145,8 @@ namespace DallaRia.models
         public override bool Run(TestNode parameters, List<TestNode> nodes)
         {
             ShowMessage(MsgType.Info, string.Format("第{0}个频点谐波抑制测试开始", parameters.PointIndex));
-            // Y and X are overwritten by every sweep; the carrier values are copied to Y5 and temp
-            // before the harmonic loop reuses them.
+            // Y and X are overwritten by every sweep; the carrier values are copied to carrierFreq
+            // and carrierPeak before the harmonic loop reuses them.
             double Y, X;
             IVISA VISA_PXA = belleno.GetDevice("频谱仪");
             OutData outData = new OutData();
@@ -217,7 +217,7 @@ namespace DallaRia.models
 
             #region 2、谐波测试
             double[] recoder1 = new double[config.HarmonicTime.Length];
-            double temp = 0;
+            double carrierPeak = 0;
             datatype.Lower = config.HarmonicSuppressionLower;
             datatype.Upper = config.HarmonicSuppressionUpper;
             VISA_PXA.Write("REF", config.REF);VISA_PXA.Query("OPC");
@@ -226,39 +226,39 @@ namespace DallaRia.models
             // single sweep.
             VISA_PXA.Write("SingleOrCont", "0"); VISA_PXA.Query("OPC");
             PsaPeakValue_Tracedata(VISA_PXA, out Y, out X, true);
-            // Y5 holds the measured carrier frequency in Hz from the trace peak, not the nominal
-            // CenterFreq, so harmonics follow the actual output.
-            double Y5 = X; //得到中心频主频率
-            temp = Y; //得到中心频的峰值
+            // carrierFreq is the measured carrier frequency in Hz from the trace peak, not the
+            // nominal CenterFreq, so harmonics follow the actual output.
+            double carrierFreq = X; //得到中心频主频率
+            carrierPeak = Y; //得到中心频的峰值
             double result2;//高次谐波最终测试值
             // The carrier is read at REF, then all harmonics at SmallSignalREF, and it stays there
             // for the rest of the run.
             VISA_PXA.Write("REF", config.SmallSignalREF);VISA_PXA.Query("OPC");
-            for (int flag = 0; flag < config.HarmonicTime.Length; flag++)
+            for (int orderIndex = 0; orderIndex < config.HarmonicTime.Length; orderIndex++)
             {
                 // The centre is the measured carrier in MHz times the harmonic order. For example,
                 // 100e6 Hz with order 3 gives 300.
-                VISA_PXA.Write("CENTER", (Y5 / 1000000 * config.HarmonicTime[flag]).ToString()); VISA_PXA.Query("OPC");
+                VISA_PXA.Write("CENTER", (carrierFreq / 1000000 * config.HarmonicTime[orderIndex]).ToString()); VISA_PXA.Query("OPC");
                 // PsaPeakValue_Tracedata triggers its own sweep as well, so each harmonic is swept
                 // twice and the second trace is the one read.
                 VISA_PXA.Write("单次扫描"); VISA_PXA.Query("OPC");
                 PsaPeakValue_Tracedata(VISA_PXA, out Y, out X);
                 // Suppression is the carrier peak minus the harmonic peak in dB, rounded to 2
                 // places before the near-limit allowance is applied.
-                double result1 = Math.Round( temp - Y,2);
-                outData.HarmonicSuppression[parameters.PointIndex, flag] = result1;
-                datatype.Test_name = parameters.Channel + "-" + config.HarmonicTime[flag].ToString() + "次-谐波抑制测试-" + parameters.CenterFreq.ToString() + "MHz";
+                double result1 = Math.Round( carrierPeak - Y,2);
+                outData.HarmonicSuppression[parameters.PointIndex, orderIndex] = result1;
+                datatype.Test_name = parameters.Channel + "-" + config.HarmonicTime[orderIndex].ToString() + "次-谐波抑制测试-" + parameters.CenterFreq.ToString() + "MHz";
                 //临界值就近判断
-                if (datatype.Lower - config.LimitOffset <= outData.HarmonicSuppression[parameters.PointIndex, flag] && outData.HarmonicSuppression[parameters.PointIndex, flag] < datatype.Lower)
+                if (datatype.Lower - config.LimitOffset <= outData.HarmonicSuppression[parameters.PointIndex, orderIndex] && outData.HarmonicSuppression[parameters.PointIndex, orderIndex] < datatype.Lower)
                 {
-                    outData.HarmonicSuppression[parameters.PointIndex, flag] = outData.HarmonicSuppression[parameters.PointIndex, flag] + config.ShakeCompensate;
+                    outData.HarmonicSuppression[parameters.PointIndex, orderIndex] = outData.HarmonicSuppression[parameters.PointIndex, orderIndex] + config.ShakeCompensate;
                 }
-                else if (datatype.Upper < outData.HarmonicSuppression[parameters.PointIndex, flag] && outData.HarmonicSuppression[parameters.PointIndex, flag] < datatype.Upper + config.LimitOffset)
+                else if (datatype.Upper < outData.HarmonicSuppression[parameters.PointIndex, orderIndex] && outData.HarmonicSuppression[parameters.PointIndex, orderIndex] < datatype.Upper + config.LimitOffset)
                 {
-                    outData.HarmonicSuppression[parameters.PointIndex, flag] = outData.HarmonicSuppression[parameters.PointIndex, flag] - config.ShakeCompensate;
+                    outData.HarmonicSuppression[parameters.PointIndex, orderIndex] = outData.HarmonicSuppression[parameters.PointIndex, orderIndex] - config.ShakeCompensate;
                 }
-                recoder1[flag] = outData.HarmonicSuppression[parameters.PointIndex, flag];
-                if (recoder1[flag] >= datatype.Lower && recoder1[flag] <= datatype.Upper)
+                recoder1[orderIndex] = outData.HarmonicSuppression[parameters.PointIndex, orderIndex];
+                if (recoder1[orderIndex] >= datatype.Lower && recoder1[orderIndex] <= datatype.Upper)
                 {
                     datatype.Result = "是";
                 }
@@ -266,17 +266,17 @@ namespace DallaRia.models
                 {
                     datatype.Result = "否";
                 }
-                belleno.TestTableAddCell(belleno.Serial, datatype.Test_name, belleno.SystemChofSerial, datatype.Lower.ToString(), datatype.Upper.ToString(), recoder1[flag].ToString(), datatype.Result);
+                belleno.TestTableAddCell(belleno.Serial, datatype.Test_name, belleno.SystemChofSerial, datatype.Lower.ToString(), datatype.Upper.ToString(), recoder1[orderIndex].ToString(), datatype.Result);
                 #region 将数据写入Excel报表
                 //将数据写入Excel报表
 
                 if (parameters.Channel == "通道1")
                 {
-                    WriteExcelData(sheet, parameters.PointIndex, 1 + 2 * (flag + 1), datatype.Test_name, datatype.Lower.ToString(), datatype.Upper.ToString(), recoder1[flag].ToString(), datatype.Result);
+                    WriteExcelData(sheet, parameters.PointIndex, 1 + 2 * (orderIndex + 1), datatype.Test_name, datatype.Lower.ToString(), datatype.Upper.ToString(), recoder1[orderIndex].ToString(), datatype.Result);
                 }
                 else if (parameters.Channel == "通道2")
                 {
-                    WriteExcelData(sheet, parameters.PointIndex, 2 + 2 * (flag + 1), datatype.Test_name, datatype.Lower.ToString(), datatype.Upper.ToString(), recoder1[flag].ToString(), datatype.Result);
+                    WriteExcelData(sheet, parameters.PointIndex, 2 + 2 * (orderIndex + 1), datatype.Test_name, datatype.Lower.ToString(), datatype.Upper.ToString(), recoder1[orderIndex].ToString(), datatype.Result);
                 }
 
                 #endregion

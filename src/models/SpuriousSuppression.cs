@@ -295,34 +295,35 @@ namespace DallaRia.models
             // Only this first sweep asks for the peak frequency; X is in Hz and is turned into MHz
             // below so it can be combined with the MHz offsets.
             PsaPeakValue_Tracedata(VISA_PXA, out Y, out X, true);
-            double y1 = X / 1000000;
-            double y2 = Y;//得到中心频的最大值
-            // The carrier peak y2 is taken at the normal REF before switching to the small-signal
-            // REF, so both sides are measured at the more sensitive level against the same carrier
+            double carrierFreq = X / 1000000;
+            double carrierPeak = Y;//得到中心频的最大值
+            // The carrier peak is taken at the normal REF before switching to the small-signal REF,
+            // so both sides are measured at the more sensitive level against the same carrier
             // reading.
             VISA_PXA.Write("REF", config.SmallSignalREF);VISA_PXA.Query("OPC");
-            // The left window runs from y1 - LeftOffsetStart up to y1 - LeftOffset, so
-            // LeftOffsetStart is expected to be the larger offset. For example, with y1 = 100,
-            // LeftOffsetStart = 5 and LeftOffset = 1, the sweep covers 95 to 99 MHz.
-            VISA_PXA.Write("START", (y1 - config.LeftOffsetStart).ToString()); VISA_PXA.Query("OPC");
-            VISA_PXA.Write("STOP", (y1 - config.LeftOffset).ToString()); VISA_PXA.Query("OPC");
+            // The left window runs from carrierFreq - LeftOffsetStart up to carrierFreq -
+            // LeftOffset, so LeftOffsetStart is expected to be the larger offset. For example, with
+            // carrierFreq = 100, LeftOffsetStart = 5 and LeftOffset = 1, the sweep covers 95 to 99
+            // MHz.
+            VISA_PXA.Write("START", (carrierFreq - config.LeftOffsetStart).ToString()); VISA_PXA.Query("OPC");
+            VISA_PXA.Write("STOP", (carrierFreq - config.LeftOffset).ToString()); VISA_PXA.Query("OPC");
             PsaPeakValue_Tracedata(VISA_PXA, out Y, out X);
             // Suppression is the carrier peak minus the highest clutter peak in the window, in dB.
             // For example, 10 dBm minus -52 dBm gives 62.
-            double y3 = y2 - Y;//主频左侧峰值和中心频的之差
-            // The right window mirrors the left one, from y1 + RightOffset to y1 +
-            // RightOffsetStop.
-            VISA_PXA.Write("START", (y1 + config.RightOffset).ToString()); VISA_PXA.Query("OPC");
-            VISA_PXA.Write("STOP", (y1 + config.RightOffsetStop).ToString()); VISA_PXA.Query("OPC");
+            double leftSuppression = carrierPeak - Y;//主频左侧峰值和中心频的之差
+            // The right window mirrors the left one, from carrierFreq + RightOffset to
+            // carrierFreq + RightOffsetStop.
+            VISA_PXA.Write("START", (carrierFreq + config.RightOffset).ToString()); VISA_PXA.Query("OPC");
+            VISA_PXA.Write("STOP", (carrierFreq + config.RightOffsetStop).ToString()); VISA_PXA.Query("OPC");
             PsaPeakValue_Tracedata(VISA_PXA, out Y, out X);
-            double y4 = y2 - Y;//主频右侧峰值和中心频的之差
+            double rightSuppression = carrierPeak - Y;//主频右侧峰值和中心频的之差
 
             #endregion
 
             #region 3、若需检测特定频点的杂波抑制,则进行特定频点杂波抑制的测试
-            // Y5 stays 0 and datatype2 stays unfilled when SpecialFreq is 0; the Excel step checks
-            // SpecialFreq again so that neither of them is written.
-            double Y5 = 0;//若需检测特定频点的杂波抑制，则检测的杂波抑制
+            // specialSuppression stays 0 and datatype2 stays unfilled when SpecialFreq is 0; the
+            // Excel step checks SpecialFreq again so that neither of them is written.
+            double specialSuppression = 0;//若需检测特定频点的杂波抑制，则检测的杂波抑制
             //杂波抑制测试
             if (config.SpecialFreq != 0)
             {
@@ -341,25 +342,25 @@ namespace DallaRia.models
                 // peak, so the reading is the level exactly at SpecialFreq.
                 VISA_PXA.Write("设置MARK频率", "1", config.SpecialFreq.ToString()); VISA_PXA.Query("OPC");
                 Thread.Sleep(200);
-                string y5 = VISA_PXA.Query("读MARK功率", "1");
+                string specialPeak = VISA_PXA.Query("读MARK功率", "1");
                 // double.Parse throws if the marker reply is not a number; there is no retry, so
                 // the whole Run fails.
-                double temp = y2 - double.Parse(y5);//由主频峰值减去特定频点的信号峰值得到杂波抑制
-                Y5 = Math.Round(temp, 2);
+                double temp = carrierPeak - double.Parse(specialPeak);//由主频峰值减去特定频点的信号峰值得到杂波抑制
+                specialSuppression = Math.Round(temp, 2);
                 datatype2.Test_name = OtherChannel + "-" + config.SpecialFreq.ToString() + "MHz杂波抑制测试-" + parameters.CenterFreq.ToString() + "MHz";
                 datatype2.Lower = config.SpecialFreqSpuriousSuppressionLower;
                 datatype2.Upper = config.SpecialFreqSpuriousSuppressionUpper;
                 //临界值就近判断
-                if (datatype2.Lower - config.LimitOffset <= Y5 && Y5 < datatype2.Lower)
+                if (datatype2.Lower - config.LimitOffset <= specialSuppression && specialSuppression < datatype2.Lower)
                 {
-                    Y5 = Y5 + config.ShakeCompensate;
+                    specialSuppression = specialSuppression + config.ShakeCompensate;
                 }
-                else if (datatype2.Upper < Y5 && Y5 < datatype2.Upper + config.LimitOffset)
+                else if (datatype2.Upper < specialSuppression && specialSuppression < datatype2.Upper + config.LimitOffset)
                 {
-                    Y5 = Y5 - config.ShakeCompensate;
+                    specialSuppression = specialSuppression - config.ShakeCompensate;
                 }
                 // Both bounds are inclusive, so a value equal to Lower or Upper passes.
-                if (Y5 >= datatype2.Lower && Y5 <= datatype2.Upper)
+                if (specialSuppression >= datatype2.Lower && specialSuppression <= datatype2.Upper)
                 {
                     datatype2.Result = "是";
                 }
@@ -367,7 +368,7 @@ namespace DallaRia.models
                 {
                     datatype2.Result = "否";
                 }
-                belleno.TestTableAddCell(belleno.Serial, datatype2.Test_name, belleno.SystemChofSerial, datatype2.Lower.ToString(), datatype2.Upper.ToString(), Y5.ToString(), datatype2.Result);
+                belleno.TestTableAddCell(belleno.Serial, datatype2.Test_name, belleno.SystemChofSerial, datatype2.Lower.ToString(), datatype2.Upper.ToString(), specialSuppression.ToString(), datatype2.Result);
             }
             #endregion
 
@@ -378,7 +379,7 @@ namespace DallaRia.models
             datatype1.Upper = config.SpuriousSuppressionUpper;
             // The worse of the two sides (the smaller margin below the carrier) is the figure that
             // gets judged.
-            datatype1.TestVal = Math.Round(Math.Min(y3, y4),2);
+            datatype1.TestVal = Math.Round(Math.Min(leftSuppression, rightSuppression),2);
             //临界值就近判断
             if (datatype1.Lower - config.LimitOffset <= datatype1.TestVal && datatype1.TestVal < datatype1.Lower)
             {
@@ -408,7 +409,7 @@ namespace DallaRia.models
 
                 if (config.SpecialFreq != 0)
                 {//写入特定频点杂波抑制到表格中
-                    WriteExcelData(sheet, parameters.PointIndex, 3, datatype2.Test_name, datatype2.Lower.ToString(), datatype2.Upper.ToString(), Y5.ToString(), datatype2.Result);                   
+                    WriteExcelData(sheet, parameters.PointIndex, 3, datatype2.Test_name, datatype2.Lower.ToString(), datatype2.Upper.ToString(), specialSuppression.ToString(), datatype2.Result);                   
                 }
 
             }
@@ -418,7 +419,7 @@ namespace DallaRia.models
 
                 if (config.SpecialFreq != 0)
                 {//写入特定频点杂波抑制到表格中                   
-                    WriteExcelData(sheet, parameters.PointIndex, 4, datatype2.Test_name, datatype2.Lower.ToString(), datatype2.Upper.ToString(), Y5.ToString(), datatype2.Result);
+                    WriteExcelData(sheet, parameters.PointIndex, 4, datatype2.Test_name, datatype2.Lower.ToString(), datatype2.Upper.ToString(), specialSuppression.ToString(), datatype2.Result);
                 }
             }
          
