@@ -171,8 +171,8 @@ namespace DallaRia.models
             psa.Query("OPC");
             psa.Write("CENTER",parameters.CenterFreq.ToString());
             psa.Query("OPC");
-            // Single sweep mode is selected before the marker peak search, so the marker reads a
-            // finished trace.
+            // Continuous sweep ("1") is selected for the frequency reading, and the waits let the
+            // trace fill before the marker peak search.
             psa.Write("SingleOrCont", "1");
             psa.Query("OPC");
             Thread.Sleep(500);
@@ -210,8 +210,8 @@ namespace DallaRia.models
             #region 通道功率
             psa.Write("设置通道功率模式");
             psa.Query("OPC");
-            // The channel power measurement runs in continuous mode. The explicit single sweep
-            // below then triggers the reading.
+            // The channel power measurement runs in single-sweep mode ("0"); the explicit single
+            // sweep below then triggers the reading.
             psa.Write("SingleOrCont", "0");
             psa.Query("OPC");
             // The N9030 sets the reference level through the channel power command and the span
